@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class HideBannerAd : MonoBehaviour {
+
+    void Start () {
+        AdsHandler.Instance.HideBannerAd();
+    }
+}

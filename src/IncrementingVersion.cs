@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class IncrementingVersion : MonoBehaviour 
+{
+	public void Awake()
+	{
+
+	}
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class ModuleManager : MonoBehaviour {
+
+    private ModuleCollection _moduleCollection;
+
+    private void Awake()
+    {
+        _moduleCollection = new ModuleCollection();
+
+        IModule[] modules = GetComponentsInChildren<IModule>();
+        foreach (IModule m in modules)
+        {
+            _moduleCollection.AddModule(m);
+        }
+    }
+
+    private void Start()
+    {
+        _moduleCollection.Init();
+    }
+}

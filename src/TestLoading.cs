@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class TestLoading : MonoBehaviour {
+
+	[ContextMenu("Load")]
+	public void Load()
+	{
+		Object db = Resources.Load("DB");
+	}
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class TestObject : MonoBehaviour
+{
+    public bool IsSelected = false;
+}

@@ -1,0 +1,28 @@
+using UnityEngine;
+using System;
+using WelbeVel.Modules.Objectives.Config;
+
+public class TestProgress : MonoBehaviour {
+
+	public float Min;
+	public float Max = 10f;
+	public float Value;
+
+	public float ProgressValue;
+	public float ProgressPercentage;
+	public bool Is_A_Same_As_B;
+
+	public Progress A;
+	public Progress B;
+
+	// Update is called once per frame
+	public void Update ()
+	{
+		Progress a = new Progress(Min,Max, Value);
+		Value += Time.deltaTime;
+
+		ProgressValue = a.ProgressValue;
+		ProgressPercentage = a.Percentage;
+		Is_A_Same_As_B = A == B;
+	}
+}

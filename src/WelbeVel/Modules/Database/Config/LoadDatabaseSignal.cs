@@ -1,0 +1,9 @@
+namespace WelbeVel.Modules.Database.Config {
+	using strange.extensions.signal.impl;
+
+	public class LoadDatabaseSignal : Signal
+	{
+		public LoadDatabaseSignal() : base() { }
+
+	}
+}

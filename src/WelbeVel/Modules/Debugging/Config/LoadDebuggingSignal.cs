@@ -1,0 +1,7 @@
+using strange.extensions.signal.impl;
+namespace WelbeVel.Modules.Debugging.Config
+{
+    public class LoadDebuggingSignal : Signal
+    {
+    }
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+using strange.extensions.command.api;
+using strange.extensions.command.impl;
+using WelbeVel.Modules.PersistantData.Config;
+using WelbeVel.Data.Binary;
+
+namespace WelbeVel.Modules.Debugging.Controllers{
+	public class LoadDebuggingCommand : Command {
+
+		public LoadDebuggingCommand(){
+
+		}
+
+		public override void Execute(){
+			Application.LoadLevelAdditive ("Debugging");
+		}
+	}
+
+}

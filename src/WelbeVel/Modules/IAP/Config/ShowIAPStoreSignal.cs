@@ -1,0 +1,7 @@
+using strange.extensions.signal.impl;
+namespace WelbeVel.Modules.IAP.Config
+{
+    public class ShowIAPStoreSignal : Signal
+    {
+    }
+}

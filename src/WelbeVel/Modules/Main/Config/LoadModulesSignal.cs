@@ -1,0 +1,9 @@
+using strange.extensions.signal.impl;
+
+namespace WelbeVel.Modules.Main.Config
+{
+	public class LoadModulesSignal : Signal
+	{
+
+	}
+}

@@ -1,0 +1,14 @@
+using strange.extensions.command.impl;
+using UnityEngine;
+using WelbeVel.Modules.MiniGames.Config;
+
+namespace WelbeVel.Modules.MainMenu.Controllers
+{
+    public class LoadMainMenuCommand : Command
+    {
+        public override void Execute()
+        {
+            Application.LoadLevelAdditive("MainMenu");
+        }
+    }
+}

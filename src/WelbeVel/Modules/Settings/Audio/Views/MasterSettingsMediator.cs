@@ -1,0 +1,33 @@
+using UnityEngine;
+using UnityEngine.UI;
+using strange.extensions.mediation.api;
+using strange.extensions.mediation.impl;
+using UnityEngine.Audio;
+using WelbeVel.Modules.Settings.Audio.Models;
+using WelbeVel.Modules.Settings.Audio.Views;
+using WelbeVel.Modules.Settings.Config;
+
+namespace WelbeVel.Modules.Settings.Audio.Views {
+    public class MasterSettingsMediator : BaseAudioSettingsMediator {
+
+        [Inject]
+        public MasterSettingsView View { get; set; }
+
+        [Inject(SettingTypes.AUDIO_MASTER)]
+        public IAudioModel Model { get; set; }
+
+        public override void OnRegister() {
+            base.OnRegister();
+
+            SetAudioModel(Model);
+        }
+
+        private void Start() {
+            Load();
+        }
+
+        protected override void Save(float volume) {
+            PlayerPrefs.SetFloat(SettingTypes.AUDIO_MASTER.ToString(), volume);
+        }
+    }
+}

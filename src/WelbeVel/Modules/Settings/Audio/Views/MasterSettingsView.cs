@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace WelbeVel.Modules.Settings.Audio.Views {
+    public class MasterSettingsView : BaseAudioSettingsView {
+
+
+    }
+}

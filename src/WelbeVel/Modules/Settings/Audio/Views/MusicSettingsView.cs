@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace WelbeVel.Modules.Settings.Audio.Views {
+    public class MusicSettingsView : BaseAudioSettingsView {
+
+
+
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+namespace WelbeVel.Modules.Settings.Audio.Views {
+    public class SoundSettingsView : BaseAudioSettingsView {
+
+    }
+}
