@@ -8,7 +8,7 @@ namespace WelbeVel.Modules.Database.Config {
 	using WelbeVel.Data.Common;
 	using WelbeVel.Data.Entities;
 	using WelbeVel.Data.Images;
-	using WelbeVel.Modules.Common.Controllers;
+	using IContext = WelbeVel.Data.Common.IContext;
 	using Views;
 	public class DatabaseContext : SignalContext {
 		private IContext _atlasContext;

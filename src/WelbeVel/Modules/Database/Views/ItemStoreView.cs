@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using WelbeVel.Modules.Core.Views;
 using WelbeVel.Modules.PersistantData.Config;
-using WelbeVel.Modules.Coin.Config;
-using WelbeVel.Modules.General.Config;
 using WelbeVel.Modules.Objectives.Config;
 using UnityEngine;
 using WelbeVel.Data.Images;
@@ -11,10 +9,6 @@ using WelbeVel.Data.Common;
 using WelbeVel.Modules.Notifications.Config;
 using WelbeVel.Data.Entities;
 using WelbeVel.Modules.Database.Config;
-using WelbeVel.Modules.PersistantData.Factories;
-using WelbeVel.Modules.PersistantData.Handlers;
-using WelbeVel.Data.FileIO;
-using WelbeVel.Data.Entities.Utility;
 
 namespace WelbeVel.Modules.Database.Views
 {

@@ -2,7 +2,6 @@ using UnityEngine;
 using WelbeVel.Modules.Core.Views;
 using WelbeVel.Data.Common;
 using WelbeVel.Data.Images;
-using WelbeVel.Data.Common.Assets.Binary;
 
 namespace WelbeVel.Modules.Database.Views{
 	public class SpriteMediator : BaseMediator {

@@ -3,7 +3,6 @@ using WelbeVel.Modules.Core.Views;
 using UnityEngine.UI;
 using WelbeVel.Data.Images;
 using WelbeVel.Data.Common;
-using WelbeVel.Data.Common.Assets.Binary;
 
 namespace WelbeVel.Modules.Database.Views{
 	public class SpriteView : BaseView {

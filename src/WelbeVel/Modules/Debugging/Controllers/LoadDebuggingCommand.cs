@@ -2,7 +2,6 @@ using UnityEngine;
 using strange.extensions.command.api;
 using strange.extensions.command.impl;
 using WelbeVel.Modules.PersistantData.Config;
-using WelbeVel.Data.Binary;
 
 namespace WelbeVel.Modules.Debugging.Controllers{
 	public class LoadDebuggingCommand : Command {

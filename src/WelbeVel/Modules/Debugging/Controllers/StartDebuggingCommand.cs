@@ -1,14 +1,9 @@
 using UnityEngine;
 using strange.extensions.command.impl;
 using WelbeVel.Data.Common;
-using WelbeVel.Data.Common.Assets.Binary;
-using WelbeVel.Data.Common.Assets.Config;
-using WelbeVel.Data.Common.Assets.Interfaces;
-using WelbeVel.Modules.General.Config;
 using strange.extensions.command.api;
 using WelbeVel.Modules.Objectives.Config;
 using WelbeVel.Modules.PersistantData.Config;
-using WelbeVel.Modules.Coin.Config;
 using WelbeVel.Modules.IAP.Config;
 
 namespace WelbeVel.Modules.Debugging.Controllers{

@@ -70,5 +70,10 @@ namespace WelbeVel.Modules.IAP.Config
         {
             _exp = amount;
         }
+
+        public void SetRemoveAd(bool isRemoveAd)
+        {
+            _isRemoveAd = isRemoveAd;
+        }
     }
 }

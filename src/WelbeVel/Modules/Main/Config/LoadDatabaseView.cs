@@ -31,7 +31,7 @@ namespace WelbeVel.Modules.Main.Config
         [SerializeField] GameObject _startButton;
 
         DatabaseContainer _databaseContainer;
-        Database _database;
+        WelbeVel.Data.Entities.Database _database;
 
         float _totalLoadingTime;
         float _loadValue;
@@ -123,7 +123,7 @@ namespace WelbeVel.Modules.Main.Config
             _loadingImage.fillAmount = value;
         }
 
-        void OnReceivedDatabase(Database database)
+        void OnReceivedDatabase(WelbeVel.Data.Entities.Database database)
         {
             if (database == null) { throw new ArgumentNullException("database"); }
             _database = database;

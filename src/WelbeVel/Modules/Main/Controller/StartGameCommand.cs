@@ -1,7 +1,6 @@
 using WelbeVel.Modules.MainMenu.Config;
 using WelbeVel.Modules.MiniGames.Config;
 using WelbeVel.Modules.MiniGames.Models;
-using WelbeVel.Modules.Scene.Config;
 using WelbeVel.Modules.Main.Config;
 using WelbeVel.Modules.Common.Config;
 

@@ -3,7 +3,6 @@ using UnityEngine;
 using strange.extensions.signal.impl;
 using strange.extensions.mediation.impl;
 using WelbeVel.Modules.Database.Config;
-using WelbeVel.Modules.Database.Models;
 
 namespace WelbeVel.Modules.Main.Views
 {

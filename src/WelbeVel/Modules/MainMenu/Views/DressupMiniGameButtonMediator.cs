@@ -1,5 +1,4 @@
 using WelbeVel.Modules.Analysis.Config;
-using WelbeVel.Modules.Analysis.Signals;
 using WelbeVel.Modules.Common.Config;
 using WelbeVel.Modules.Main.Config;
 using WelbeVel.Modules.MainMenu.Config;

@@ -1,7 +1,6 @@
 namespace WelbeVel.Modules.Objectives.Config {
     using UnityEngine;
     using UnityEngine.UI;
-    using WelbeVel.Core.Debug;
     using WelbeVel.Modules.MiniGames.Config;
     using WelbeVel.Modules.Settings.Config;
 

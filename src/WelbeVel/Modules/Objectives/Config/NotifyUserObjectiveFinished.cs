@@ -1,6 +1,5 @@
 namespace WelbeVel.Modules.Objectives.Config {
     using UnityEngine;
-    using WelbeVel.Core.Debug;
 
     public class NotifyUserObjectiveFinished : ObjectiveCompletedReaction {
 

@@ -1,6 +1,5 @@
 namespace WelbeVel.Modules.Objectives.Config {
     using UnityEngine;
-    using WelbeVel.Core.Debug;
     using WelbeVel.Modules.MiniGames.Config;
 
     public class NotifyUserStateFinished : StateReaction {

@@ -6,7 +6,7 @@ using WelbeVel.Modules.MiniGames.Config;
 
 namespace WelbeVel.Modules.Objectives.Config
 {
-    public class StateReaction : ActionReaction
+    public class StateReaction : ActionReaction, IStateReaction
     {
         public event System.Action OnSwitchState;
 

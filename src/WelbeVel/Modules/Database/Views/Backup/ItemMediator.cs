@@ -2,7 +2,6 @@ namespace WelbeVel.Modules.Database.Views.Backup {
 	using strange.extensions.mediation.impl;
 	using UnityEngine;
 	using WelbeVel.Data.Entities;
-	using WelbeVel.Modules.Common.Controllers;
 	using WelbeVel.Modules.Core.Views;
 	using WelbeVel.Modules.Notifications.Config;
 	using WelbeVel.Modules.PersistantData.Config;

@@ -1,0 +1,80 @@
+// The host's part of the game: what Unity does around the scripts (assets, scenes, frames, input).
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Text;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Example
+{
+    public static class Game
+    {
+        public static void Boot(string saveFolder)
+        {
+            Host.Reset();
+            Application.dataPath = AppContext.BaseDirectory;
+            Application.streamingAssetsPath = System.IO.Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
+            Application.persistentDataPath = saveFolder;
+            Scenes.Register();
+            Application.LoadLevelAdditive("Main");
+            Host.Step();
+        }
+
+        // Runs one input command; false when the program should end.
+        public static bool Run(string line)
+        {
+            string[] w = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+            if (w.Length == 0) { return true; }
+            string arg = w.Length > 1 ? w[1] : "";
+            switch (w[0])
+            {
+                case "look": Console.Write(Look()); break;
+                case "click":
+                    GameObject go = Host.Find(arg);
+                    if (go != null ? !Host.Click(go) : !Host.ClickGUI(arg)) { Console.WriteLine("nothing to click: " + arg); }
+                    break;
+                case "set": Host.Find(arg).GetComponent<Slider>().value = float.Parse(w[2], CultureInfo.InvariantCulture); break;
+                case "key": Host.KeyUp((KeyCode)Enum.Parse(typeof(KeyCode), arg, true)); break;
+                case "touch": Host.TriggerEnter(Host.Find(arg)); break;
+                case "untouch": Host.TriggerExit(Host.Find(arg)); break;
+                case "notify":
+                    NativeNotificationAgent.NotificationClicked(new Dictionary<string, string> { { "action", arg }, { "actioninfo", w.Length > 2 ? w[2] : "" } });
+                    break;
+                case "wait": Host.Wait(float.Parse(arg, CultureInfo.InvariantCulture)); return !Host.QuitRequested;
+                case "quit": return false;
+                default: Console.WriteLine("unknown command: " + w[0]); break;
+            }
+            Host.Step();
+            return !Host.QuitRequested;
+        }
+
+        // The active objects with their texts, buttons and bars.
+        public static string Look()
+        {
+            var sb = new StringBuilder();
+            foreach (GameObject root in Host.Roots.ToList()) { Look(root.transform, 0, sb); }
+            return sb.ToString();
+        }
+
+        static void Look(Transform t, int depth, StringBuilder sb)
+        {
+            CanvasGroup group = t.GetComponent<CanvasGroup>();
+            if (!t.gameObject.activeSelf || (group != null && group.alpha == 0)) { return; }
+            var parts = new List<string>();
+            Button b = t.GetComponent<Button>();
+            Text text = t.GetComponent<Text>();
+            if (b != null) { parts.Add(b.interactable ? "[button]" : "[button, disabled]"); }
+            if (text != null) { parts.Add("\"" + text.text + "\""); }
+            Image image = t.GetComponent<Image>();
+            if (image != null && t.name.EndsWith("Bar")) { parts.Add("bar " + image.fillAmount.ToString("0.00", CultureInfo.InvariantCulture)); }
+            Slider slider = t.GetComponent<Slider>();
+            if (slider != null) { parts.Add("slider " + slider.value.ToString("0.##", CultureInfo.InvariantCulture)); }
+            bool caption = b != null && t.childCount > 0 && t.GetChild(0).GetComponent<Text>() != null;
+            if (caption) { parts.Add("\"" + t.GetChild(0).GetComponent<Text>().text + "\""); }
+            if (parts.Count > 0 || depth == 0) { sb.Append(new string(' ', depth * 2)).Append(t.name).Append(parts.Count > 0 ? ": " : "").AppendLine(string.Join(" ", parts)); }
+            for (int i = caption ? 1 : 0; i < t.childCount; i++) { Look(t.GetChild(i), depth + 1, sb); }
+        }
+    }
+}

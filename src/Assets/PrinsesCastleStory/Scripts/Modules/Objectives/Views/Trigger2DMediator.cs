@@ -1,0 +1,8 @@
+using WelbeVel.Modules.Objectives.Views;
+
+namespace Assets.PrinsesCastleStory.Scripts.Modules.Objectives.Views
+{
+    public class Trigger2DMediator : BaseTriggerMediator
+    {
+    }
+}

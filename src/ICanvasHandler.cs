@@ -1,0 +1,5 @@
+public interface ICanvasHandler
+{
+	void Enable();
+	void Disable();
+}

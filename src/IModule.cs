@@ -1,0 +1,6 @@
+public interface IModule
+{
+    void Init();
+    void UpdateModule(float delta);
+    void LateUpdateModule(float delta);
+}

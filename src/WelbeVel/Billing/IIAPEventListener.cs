@@ -1,0 +1,9 @@
+using System;
+
+namespace WelbeVel.Billing
+{
+	public interface IIAPEventListener
+	{
+		event Action<PurchaseCompleteEvent> OnPurchaseComplete;
+	}
+}

@@ -1,0 +1,13 @@
+namespace WelbeVel.Billing
+{
+	public interface IIAPItem
+	{
+		string ID { get; }
+
+		string Name { get; }
+
+		string Description { get; }
+
+		string LocalizedPrice { get; }
+	}
+}

@@ -1,0 +1,9 @@
+namespace WelbeVel
+{
+    public interface IInteractive
+    {
+        bool IsInteractive { get; }
+
+        void SetInteractive(bool state);
+    }
+}

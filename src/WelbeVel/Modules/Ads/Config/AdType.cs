@@ -1,0 +1,8 @@
+namespace WelbeVel.Modules.Ads.Config
+{
+    public enum AdType
+    {
+        User,
+        Automatic
+    }
+}

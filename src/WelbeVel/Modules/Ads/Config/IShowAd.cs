@@ -1,0 +1,7 @@
+namespace WelbeVel.Modules.Ads.Config
+{
+    public interface IShowAd
+    {
+        void ShowAd();
+    }
+}

@@ -1,0 +1,11 @@
+namespace WelbeVel.Modules.Analysis.Config
+{
+    public enum CategoryType
+    {
+        Unknown,
+        Game,
+        Level,
+        AD,
+        IAP
+    }
+}

@@ -1,0 +1,9 @@
+namespace WelbeVel.Modules.Common.Config
+{
+    public enum ButtonTypes
+    {
+        None,
+        SwitchStatePrev,
+        SwitchStateNext
+    }
+}

@@ -1,0 +1,52 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+using strange.extensions.mediation.impl;
+using WelbeVel.Modules.Common.Config;
+
+namespace WelbeVel.Modules.Common.Views
+{
+    public class ButtonView : View
+    {
+        public event Action OnClick;
+
+        [Header("The button")]
+        [SerializeField]
+        protected Button _button;
+
+        [Header("The button type")]
+        [SerializeField]
+        protected ButtonTypes _buttonType;
+
+        internal ButtonTypes ButtonType
+        {
+            get
+            {
+                return _buttonType;
+            }
+        }
+
+        internal virtual void Init()
+        {
+            _button.onClick.AddListener(onClick);
+        }
+
+        internal virtual void CleanUp()
+        {
+            _button.onClick.RemoveListener(onClick);
+        }
+
+        internal void SetInteractable(bool state)
+        {
+            _button.interactable = state;
+        }
+
+        protected virtual void onClick()
+        {
+            if (OnClick != null)
+            {
+                OnClick();
+            }
+        }
+    }
+}

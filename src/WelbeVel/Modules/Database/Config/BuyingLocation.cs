@@ -1,0 +1,6 @@
+namespace WelbeVel.Modules.Database.Config {
+	public enum BuyingLocation {
+		MiniGame,
+		Store
+	}
+}

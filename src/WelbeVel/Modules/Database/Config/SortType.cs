@@ -1,0 +1,5 @@
+namespace WelbeVel.Modules.Database.Config {
+	public enum SortType {
+		ByLevel
+	}
+}

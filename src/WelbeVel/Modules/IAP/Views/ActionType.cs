@@ -1,0 +1,8 @@
+namespace WelbeVel.Modules.IAP.Views
+{
+	public enum ActionType
+	{
+		Show,
+		Hide
+	}
+}

@@ -1,0 +1,8 @@
+using WelbeVel.Modules.Common.Views;
+
+namespace WelbeVel.Modules.Main.Views
+{
+    public class CloseContextButtonView : ButtonView
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace WelbeVel.Modules.MainMenu.Views
+{
+    public class HairSalonMiniGameButtonView : StartMiniGameButtonView
+    {
+    }
+}

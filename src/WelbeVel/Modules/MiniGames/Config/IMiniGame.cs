@@ -1,0 +1,9 @@
+using System;
+
+namespace WelbeVel.Modules.MiniGames.Config
+{
+    public interface IMiniGame
+    {
+        event Action OnSwitchState;
+    }
+}

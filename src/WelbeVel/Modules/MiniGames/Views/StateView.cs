@@ -1,0 +1,6 @@
+namespace WelbeVel.Modules.MiniGames.Views
+{
+  public class StateView : BaseStateView
+  {
+  }
+}

@@ -1,0 +1,8 @@
+namespace WelbeVel.Modules.Objectives.Config
+{
+    public enum TriggerState
+    {
+        Start,
+        Stop
+    }
+}
