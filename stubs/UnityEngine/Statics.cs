@@ -82,9 +82,16 @@ namespace UnityEngine
 
         public static void SetFloat(string key, float value) { Set(key, value); }
 
+        public static void DeleteKey(string key) { Data.Remove(key); Save(); }
+
         private static void Set(string key, object value)
         {
             Data[key] = value;
+            Save();
+        }
+
+        private static void Save()
+        {
             Directory.CreateDirectory(Application.persistentDataPath);
             File.WriteAllLines(Path.Combine(Application.persistentDataPath, "playerprefs.txt"),
                 _cache.Select(p => (p.Value is int ? "i\t" : "f\t") + p.Key + "\t" + Convert.ToString(p.Value, CultureInfo.InvariantCulture)));

@@ -26,8 +26,7 @@ namespace WelbeVel.Modules.Common.Config
 
         public void Deletekey(string key)
         {
-            // The stand-in PlayerPrefs has no DeleteKey; 0 reads like a missing key (default 0, false).
-            PlayerPrefs.SetInt(key, 0);
+            PlayerPrefs.DeleteKey(key);
         }
     }
 }
