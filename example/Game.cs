@@ -32,6 +32,7 @@ namespace Example
             {
                 case "look": Console.Write(Look()); break;
                 case "click":
+                    if (w.Length > 2) { arg += " " + w[2]; }
                     GameObject go = Host.Find(arg);
                     if (go != null ? !Host.Click(go) : !Host.ClickGUI(arg)) { Console.WriteLine("nothing to click: " + arg); }
                     break;
@@ -65,14 +66,18 @@ namespace Example
             var parts = new List<string>();
             Button b = t.GetComponent<Button>();
             Text text = t.GetComponent<Text>();
+            if (b != null && !b.enabled) { b = null; }
             if (b != null) { parts.Add(b.interactable ? "[button]" : "[button, disabled]"); }
-            if (text != null) { parts.Add("\"" + text.text + "\""); }
+            if (text != null && text.enabled) { parts.Add("\"" + text.text + "\""); }
             Image image = t.GetComponent<Image>();
             if (image != null && t.name.EndsWith("Bar")) { parts.Add("bar " + image.fillAmount.ToString("0.00", CultureInfo.InvariantCulture)); }
             Slider slider = t.GetComponent<Slider>();
             if (slider != null) { parts.Add("slider " + slider.value.ToString("0.##", CultureInfo.InvariantCulture)); }
             bool caption = b != null && t.childCount > 0 && t.GetChild(0).GetComponent<Text>() != null;
             if (caption) { parts.Add("\"" + t.GetChild(0).GetComponent<Text>().text + "\""); }
+            if (image != null && image.enabled && image.sprite != null) { parts.Add("sprite " + image.sprite.name); }
+            Color c = image != null && image.enabled ? image.color : new Color(1f, 1f, 1f, 1f);
+            if (c.r + c.g + c.b < 3f) { parts.Add(string.Format("colour {0:X2}{1:X2}{2:X2}", (int)Math.Round(c.r * 255), (int)Math.Round(c.g * 255), (int)Math.Round(c.b * 255))); }
             if (parts.Count > 0 || depth == 0) { sb.Append(new string(' ', depth * 2)).Append(t.name).Append(parts.Count > 0 ? ": " : "").AppendLine(string.Join(" ", parts)); }
             for (int i = caption ? 1 : 0; i < t.childCount; i++) { Look(t.GetChild(i), depth + 1, sb); }
         }

@@ -37,13 +37,17 @@ public class ChangeParticleState : MonoBehaviour, IEnableState
 
 		_isEnabled = state;
 		for (int i=0; i < _particles.Length; i++) {
+			if (state) {
+				_particles[i].Play(true);
+				continue;
+			}
 			_particles[i].Stop(true);
 			if (_destroyAfterDisabling) {
 				Destroy(_particles[i].gameObject);
 			}
 		}
 
-		if (_destroyAfterDisabling) {
+		if (_destroyAfterDisabling && !state) {
 			_particles = null;
 		}
 	}

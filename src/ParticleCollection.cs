@@ -81,12 +81,12 @@ public class ParticleCollection : MonoBehaviour
 
             if (duration > 0)
             {
-                p.OverrideDuration(_overrideDuration);
+                p.OverrideDuration(duration);
             }
 
             if (delay > 0)
             {
-                p.OverrideDelay(_overrideStartDelay);
+                p.OverrideDelay(delay);
             }
         }
     }
@@ -138,7 +138,7 @@ public class Randomize
 
         rand = UnityEngine.Random.Range(minF, maxF);
 
-        return 0f;
+        return rand;
     }
 }
 

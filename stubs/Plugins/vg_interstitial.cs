@@ -7,5 +7,8 @@ public static class vg_interstitial
 
     public static string GBundleId = "local.game";
 
-    public static string houseadslink = Environment.GetEnvironmentVariable("WELBEVEL_PUSH_LINK") ?? "http://127.0.0.1:8765";
+    public static string houseadslink
+    {
+        get { return Environment.GetEnvironmentVariable("WELBEVEL_PUSH_LINK") ?? "http://127.0.0.1:8765"; }
+    }
 }

@@ -18,7 +18,8 @@ namespace UnityEngine.UI
         public enum FillMethod { Horizontal, Vertical, Radial90, Radial180, Radial360 }
 
         public Sprite sprite { get; set; }
-        public float fillAmount { get; set; } = 1f;
+        private float _fillAmount = 1f;
+        public float fillAmount { get { return _fillAmount; } set { _fillAmount = Mathf.Clamp(value, 0f, 1f); } }
         public FillMethod fillMethod { get; set; } = FillMethod.Radial360;
 
         public void SetNativeSize() { }

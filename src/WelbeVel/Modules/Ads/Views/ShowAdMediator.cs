@@ -26,12 +26,16 @@ namespace WelbeVel.Modules.Ads.Views
 
         public override void OnRegister()
         {
+            _view.OnShowAd += onShowAd;
+            _view.Init();
             base.OnRegister();
         }
 
 
         public override void OnRemove()
         {
+            _view.OnShowAd -= onShowAd;
+            _view.CleanUp();
             base.OnRemove();
         }
 

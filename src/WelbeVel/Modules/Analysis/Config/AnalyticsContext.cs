@@ -26,6 +26,7 @@ namespace WelbeVel.Modules.Analysis.Config
         protected override void mapBindings ()
         {
           
+            injectionBinder.Bind<IAnalytics>().ToValue(new GoogleUniversalAnalytics()).ToSingleton();
             commandBinder.Bind<StartSignal>().To<StartAnalyticsCommand>();
             mediationBinder.Bind<AnalyticsView>().To<AnalyticsMediator>();
         }

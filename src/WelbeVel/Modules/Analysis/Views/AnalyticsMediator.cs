@@ -8,28 +8,29 @@ namespace WelbeVel.Modules.Analysis.Views
         [Inject]
         public SendEventAnalyticsSignal _sendEventAnalyticsSignal { get; set; }
 
-        private AnalyticsView _view;
-
-        public override void PreRegister()
-        {
-            _view = GetComponent<AnalyticsView>();
-        }
+        [Inject]
+        public IAnalytics _analytics { get; set; }
 
         public override void OnRegister()
         {
-            _view.Init();
             _sendEventAnalyticsSignal.AddListener(onSendEvent);
         }
 
         public override void OnRemove()
         {
             _sendEventAnalyticsSignal.RemoveListener(onSendEvent);
-            _view.CleanUp();
         }
 
         void onSendEvent(CategoryType category, ActionType action, ExtraParams extraParams)
         {
-            _view.SendEvent(category, action, extraParams);
+            if (extraParams.HasParameters)
+            {
+                _analytics.SendEventToAnalytics(category.ToString(), action.ToString(), extraParams.Parameters[0]);
+            }
+            else
+            {
+                _analytics.SendEventToAnalytics(category.ToString(), action.ToString());
+            }
         }
     }
 }

@@ -69,6 +69,7 @@ namespace WelbeVel.Modules.IAP.Views
 			{
 				throw new ArgumentNullException("name");
 			}
+			_nameLabel.text = name;
 		}
 
 		internal void SetDescriptionLabel(string description)
@@ -77,6 +78,7 @@ namespace WelbeVel.Modules.IAP.Views
 			{
 				throw new ArgumentNullException("description");
 			}
+			_descriptionLabel.text = description;
 		}
 
 		internal void SetPriceLabel(string price)
@@ -85,6 +87,7 @@ namespace WelbeVel.Modules.IAP.Views
 			{
 				throw new ArgumentNullException("price");
 			}
+			_priceLabel.text = price;
 		}
 
 		internal string GetID()

@@ -1,5 +1,6 @@
 using UnityEngine;
 
+using WelbeVel.Modules.Ads.Views;
 using WelbeVel.Modules.Analysis.Views;
 using WelbeVel.Modules.Common.Config;
 using WelbeVel.Modules.Database.Views;
@@ -56,6 +57,8 @@ namespace WelbeVel.Modules.MainMenu.Config
             {
                 if(Common.Global.AnalyticsModuleEnabled)
                     mediationBinder.Bind<SendAnalyticsEventView>().To<SendAnalyticsEventMediator>();
+                if(Common.Global.AdsModuleEnabled)
+                    mediationBinder.Bind<ShowAdView>().To<ShowAdMediator>();
             }
 
         }

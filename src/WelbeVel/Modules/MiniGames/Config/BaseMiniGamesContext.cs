@@ -51,6 +51,7 @@ namespace WelbeVel.Modules.MiniGames.Config
             mediationBinder.Bind<TimerActionView>().To<TimerActionMediator>();
             mediationBinder.Bind<BaseObjectiveView>().To<BaseObjectiveMediator>();
             mediationBinder.Bind<WelbeVel.Modules.MainMenu.Views.RemoveRootView>().To<WelbeVel.Modules.MainMenu.Views.RemoveRootMediator>();
+            mediationBinder.Bind<WelbeVel.Modules.Main.Views.CloseContextButtonView>().To<WelbeVel.Modules.Main.Views.CloseContextButtonMediator>();
 
             if (firstContext != this)
             {

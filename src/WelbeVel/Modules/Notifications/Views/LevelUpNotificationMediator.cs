@@ -4,6 +4,7 @@ namespace WelbeVel.Modules.Notifications.Views {
     using UnityEngine;
     using UnityEngine.UI;
     using WelbeVel.Modules.PersistantData.Config;
+    using WelbeVel.Modules.Notifications.Config;
 
     public class LevelUpNotificationMediator : BaseNotificationMediator {
 
@@ -30,6 +31,13 @@ namespace WelbeVel.Modules.Notifications.Views {
         public override void OnRemove() {
             _showNotificationSignal.RemoveListener(onShow);
             base.OnRemove();
+        }
+
+        protected override void onShow(NotificationType notificationType) {
+            base.onShow(notificationType);
+            if (notificationType == NotificationType.LevelUp) {
+                onShow();
+            }
         }
 
         protected override void onShow() {

@@ -31,7 +31,9 @@ namespace WelbeVel.Modules.Notifications.Views {
 
         protected override void onShow(NotificationType notificationType) {
             base.onShow(notificationType);
-            _isEnabled = false;
+            if (notificationType == NotificationType.QuitGame) {
+                _isEnabled = false;
+            }
         }
 
         private void onClose() { 

@@ -47,18 +47,10 @@ namespace WelbeVel.Modules.PersistantData.Config
                     if (_exp <= levelRequirements[i])
                     {
                         //setting next level
-                        if (i + 1 != MaxLevel)
-                        {
-                            nextLevel = levelRequirements[i + 1];
-                        }
-                        else
-                        {
-                            //set next level to the max amount of xp, to avoid strange edge bugs
-                            nextLevel = 100000;
-                        }
+                        nextLevel = levelRequirements[i];
 
                         //setting last level xp requirment
-                        remainder = levelRequirements[i];
+                        remainder = i > 0 ? levelRequirements[i - 1] : 0;
 
                         return i;
                     }
@@ -128,12 +120,13 @@ namespace WelbeVel.Modules.PersistantData.Config
 
         public int GetXPForLastLevel()
         {
-            return remainder;
+            return Level == MaxLevel ? levelRequirements[MaxLevel - 1] : remainder;
         }
 
         public int GetXPForNextLevel()
         {
-            return nextLevel;
+            //past the last level: the max amount of xp, to avoid strange edge bugs
+            return Level == MaxLevel ? 100000 : nextLevel;
         }
 
         public void ResetExperience()

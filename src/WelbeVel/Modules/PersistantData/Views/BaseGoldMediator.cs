@@ -3,6 +3,7 @@ using UnityEngine;
 using strange.extensions.mediation.impl;
 
 using WelbeVel.Modules.PersistantData.Config;
+using WelbeVel.Modules.IAP.Config;
 
 namespace WelbeVel.Modules.PersistantData.Views
 {
@@ -10,6 +11,9 @@ namespace WelbeVel.Modules.PersistantData.Views
     {
         [Inject]
         public ICurrency _model { get; set; }
+
+        [Inject]
+        public ShowIAPStoreSignal _showIAPStoreSignal { get; set; }
 
         private BaseGoldView _view;
 
@@ -21,6 +25,7 @@ namespace WelbeVel.Modules.PersistantData.Views
         public override void OnRegister()
         {
             _model.OnCurrencyChanged += new System.Action<int>(onCurrencyChanged);
+            _view.OnClickStoreButton += onClickStoreButton;
             _view.SetMinValue(_model.MinAmount);
             _view.SetMaxValue(_model.MaxAmount);
             _view.Init();
@@ -30,6 +35,7 @@ namespace WelbeVel.Modules.PersistantData.Views
         public override void OnRemove()
         {
             _model.OnCurrencyChanged -= new System.Action<int>(onCurrencyChanged);
+            _view.OnClickStoreButton -= onClickStoreButton;
             _view.CleanUp();
         }
 
@@ -45,6 +51,11 @@ namespace WelbeVel.Modules.PersistantData.Views
             Debug.Log("@BaseGoldMediator - onCurrencyChanged : " + gold);
 
             _view.onGoldChanged(gold);
+        }
+
+        private void onClickStoreButton()
+        {
+            _showIAPStoreSignal.Dispatch();
         }
 
         #endregion
