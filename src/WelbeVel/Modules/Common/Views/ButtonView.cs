@@ -1,12 +1,12 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using strange.extensions.mediation.impl;
 using WelbeVel.Modules.Common.Config;
+using WelbeVel.Modules.Core.Views;
 
 namespace WelbeVel.Modules.Common.Views
 {
-    public class ButtonView : View
+    public class ButtonView : BaseView
     {
         public event Action OnClick;
 
@@ -26,12 +26,12 @@ namespace WelbeVel.Modules.Common.Views
             }
         }
 
-        internal virtual void Init()
+        internal override void Init()
         {
             _button.onClick.AddListener(onClick);
         }
 
-        internal virtual void CleanUp()
+        internal override void CleanUp()
         {
             _button.onClick.RemoveListener(onClick);
         }

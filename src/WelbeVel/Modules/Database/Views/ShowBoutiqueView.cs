@@ -1,38 +1,8 @@
-using System;
-using UnityEngine;
-using UnityEngine.UI;
-using WelbeVel.Modules.Core.Views;
+using WelbeVel.Modules.Common.Views;
 
 namespace WelbeVel.Modules.Database.Views
 {
-    public class ShowBoutiqueView : BaseView
+    public class ShowBoutiqueView : ButtonView
     {
-        [Header("The button")]
-        [SerializeField]
-        private Button _button;
-
-        public event Action OnClick;
-
-        internal override void Init()
-        {
-            base.Init();
-
-            _button.onClick.AddListener(Click);
-        }
-
-        internal override void CleanUp()
-        {
-            base.CleanUp();
-
-            _button.onClick.RemoveListener(Click);
-        }
-
-        private void Click()
-        {
-            if (OnClick != null)
-            {
-                OnClick();
-            }
-        }
     }
 }
