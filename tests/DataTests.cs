@@ -98,67 +98,42 @@ namespace WelbeVel.Tests
         }
 
         [Fact]
-        public void ImageIDLookupMissGivesNull()
-        {
-            var repository = new ImageIDRepository(ImageIDs(("Known", Location("Atlas", "Sprite"))));
-
-            Assert.Null(repository.Get("Unknown"));
-        }
-
-        [Fact]
-        public void ImageIDAddedTwiceKeepsTheLastLocation()
+        public void ImageIDLookupMissGivesNullAndARepeatedIDKeepsTheLastLocation()
         {
             SpriteLocation last = Location("Atlas2", "Sprite2");
             var repository = new ImageIDRepository(ImageIDs(("Known", Location("Atlas1", "Sprite1")), ("Known", last)));
 
+            Assert.Null(repository.Get("Unknown"));
             Assert.Same(last, repository.Get("Known"));
         }
 
         [Fact]
-        public void AtlasInfoIsFoundByAtlasName()
+        public void AtlasInfoIsFoundByAtlasNameAndAMissGivesAPlaceholderWithoutSprites()
         {
             IAtlasInfo second = Atlas("Second", "s1");
             var context = new AtlasInfoContext(new AtlasInfoFactory());
             context.Add(Atlas("First", "s1"));
             context.Add(second);
+            var repository = new AtlasInfoRepository(context);
 
-            Assert.Same(second, new AtlasInfoRepository(context).Get("Second"));
+            Assert.Same(second, repository.Get("Second"));
+            IAtlasInfo missing = repository.Get("Missing");
+            Assert.DoesNotContain(missing.AtlasName, new[] { "First", "Second" });
+            Assert.Empty(missing.SpriteInfos);
         }
 
         [Fact]
-        public void UnknownAtlasNameGivesAPlaceholderWithoutSprites()
-        {
-            var context = new AtlasInfoContext(new AtlasInfoFactory());
-            context.Add(Atlas("First", "s1"));
-
-            IAtlasInfo atlasInfo = new AtlasInfoRepository(context).Get("Missing");
-
-            Assert.NotEqual("First", atlasInfo.AtlasName);
-            Assert.Empty(atlasInfo.SpriteInfos);
-        }
-
-        [Fact]
-        public void SpriteInfoIsFoundBySpriteNameInItsAtlas()
+        public void SpriteInfoIsFoundBySpriteNameAndAMissGivesAPlaceholderWithoutSprite()
         {
             IAtlasInfo atlasInfo = Atlas("Atlas", "s1", "s2");
             var repository = new SpriteInfoRepository(new SpriteInfoContext(new SpriteInfoFactory(), atlasInfo.SpriteInfos));
 
             ISpriteInfo spriteInfo = repository.Get("s2");
-
             Assert.Equal("s2", spriteInfo.SpriteName);
             Assert.Same(atlasInfo.SpriteInfos[1].TargetSprite, spriteInfo.TargetSprite);
-        }
-
-        [Fact]
-        public void UnknownSpriteNameGivesAPlaceholderWithoutSprite()
-        {
-            IAtlasInfo atlasInfo = Atlas("Atlas", "s1");
-            var repository = new SpriteInfoRepository(new SpriteInfoContext(new SpriteInfoFactory(), atlasInfo.SpriteInfos));
-
-            ISpriteInfo spriteInfo = repository.Get("Missing");
-
-            Assert.NotEqual("s1", spriteInfo.SpriteName);
-            Assert.Null(spriteInfo.TargetSprite);
+            ISpriteInfo missing = repository.Get("Missing");
+            Assert.DoesNotContain(missing.SpriteName, new[] { "s1", "s2" });
+            Assert.Null(missing.TargetSprite);
         }
 
         private static MiniGame MiniGameWithItems()
