@@ -115,10 +115,7 @@ namespace Example
         // The result screen: stars, XP and gold bars and texts, a close button, audio and a fading canvas.
         static partial void MainMenuResult(GameObject root)
         {
-            GameObject result = Go(root, "Result");
-            CanvasGroup canvas = Add<CanvasGroup>(result);
-            canvas.alpha = 0;
-            Add<CanvasHandler>(result, "_canvas", canvas, "_animationTime", 0.3f);
+            GameObject result = Fading(root, "Result", 0.3f).gameObject;
             GameObject audio = Go(result, "ResultAudio");
             Add<AudioSource>(audio);
             Add<AudioHandler>(audio);

@@ -15,10 +15,7 @@ namespace Example
     {
         static partial void SettingsViews(GameObject root)
         {
-            GameObject settings = Go(root, "SettingsPanel");
-            CanvasGroup group = Add<CanvasGroup>(settings);
-            group.alpha = 0;
-            Add<CanvasHandler>(settings, "_canvas", group, "_animationTime", 0.3f);
+            GameObject settings = Fading(root, "SettingsPanel", 0.3f).gameObject;
             Add<SettingsView>(settings);
             var mixer = new AudioMixer { name = "AudioMixer" };
             AudioSettings<MasterSettingsView>(settings, "Master", mixer);

@@ -16,10 +16,7 @@ namespace Example
     {
         static partial void IAPViews(GameObject root)
         {
-            GameObject store = Go(root, "IAPStore");
-            CanvasGroup group = Add<CanvasGroup>(store);
-            group.alpha = 0;
-            Add<CanvasHandler>(store, "_canvas", group, "_animationTime", 0.3f);
+            GameObject store = Fading(root, "IAPStore", 0.3f).gameObject;
             Add<IAPStoreView>(store, "_canvas", store);
             string[] ids = { "gold_small", "gold_medium", "gold_large", "remove_ads" };
             string[] names = { "GoldSmall", "GoldMedium", "GoldLarge", "RemoveAds" };

@@ -16,10 +16,8 @@ namespace Example
         // The item store on a fading canvas: category buttons, the item list, a loading overlay and the close button.
         static partial void DatabaseViews(GameObject root)
         {
-            GameObject boutique = Go(root, "Boutique");
-            CanvasGroup canvas = Add<CanvasGroup>(boutique);
-            canvas.alpha = 0;
-            CanvasHandler handler = Add<CanvasHandler>(boutique, "_canvas", canvas, "_animationTime", 0.25f);
+            CanvasHandler handler = Fading(root, "Boutique", 0.25f);
+            GameObject boutique = handler.gameObject;
             GameObject categories = Go(boutique, "Categories");
             var buttons = new GameObject[MiniGames.Length];
             for (int i = 0; i < buttons.Length; i++)
@@ -85,10 +83,7 @@ namespace Example
         // A notification on a fading canvas: a window that pops in, with title, question and its buttons.
         static void StoreNotice<T>(GameObject root, string name, NotificationType type, bool ask) where T : BaseNotificationView
         {
-            GameObject notice = Go(root, name + "Notification");
-            CanvasGroup canvas = Add<CanvasGroup>(notice);
-            canvas.alpha = 0;
-            Add<CanvasHandler>(notice, "_canvas", canvas, "_animationTime", 0.25f);
+            GameObject notice = Fading(root, name + "Notification", 0.25f).gameObject;
             GameObject window = Go(notice, name + "Window");
             Add<ScaleAnimation>(window, "_targetScale", new Vector3(1f, 1f, 1f));
             Add<CollectionAnimations>(notice, "_animationObjects", new[] { window });
