@@ -40,7 +40,7 @@ namespace Example
             }
         }
 
-        // Root, RemoveRootView, a BaseMiniGameView with its states and objectives, and the game's buttons.
+        // Root, RemoveRootView, a BaseMiniGameView with its states (each showing its objectives and Done label while current), and the game's buttons.
         static void MiniGameScene(int game)
         {
             string g = MiniGames[game];
@@ -61,7 +61,8 @@ namespace Example
                 for (int s = 0; s < states.Length; s++)
                 {
                     GameObject state = Go(play, g + "State" + (s + 1));
-                    Text done = Label(state, g + "State" + (s + 1) + "Done", "Done");
+                    GameObject shown = Go(state, g + "State" + (s + 1) + "Objectives");
+                    Text done = Label(shown, g + "State" + (s + 1) + "Done", "Done");
                     done.gameObject.SetActive(false);
                     var stateModel = new StateModel();
                     Set(stateModel, "_stateCompleteObject", done.gameObject);
@@ -69,12 +70,12 @@ namespace Example
                     Add<StateReaction>(state, "Action", play);
                     Add<NotifyNextState>(state, "_NextStateButton", next.gameObject);
                     models[s] = new MiniGameModel();
-                    Set(models[s], "ObjectiveParent", state);
+                    Set(models[s], "ObjectiveParent", shown);
 
                     GameObject first = null;
                     foreach (string task in states[s])
                     {
-                        GameObject o = Objective(state, g + "Objective" + (++n), task, dressup);
+                        GameObject o = Objective(shown, g + "Objective" + (++n), task, dressup);
                         if (first == null) { first = o; }
                         else { Add<EnableObjective>(o, "_objectiveView", o, "Action", first); }
                     }

@@ -78,6 +78,7 @@ namespace WelbeVel.Tests
         {
             Open("Manicure");
             Assert.False(Shown("ManicureNextButton"));
+            Assert.False(Shown("ManicureObjective3"));
             FirstState("Manicure");
             Assert.True(Shown("ManicureState1Done"));
             Assert.True(Interactable("ManicureNextButton"));
@@ -104,7 +105,7 @@ namespace WelbeVel.Tests
         }
 
         [Fact]
-        public void ResetResetsStatesAndObjectivesAndReturnsToTheFirstState()
+        public void ResetResetsStatesObjectivesAndResultAndReturnsToTheFirstState()
         {
             Open("Spa");
             FirstState("Spa");
@@ -126,6 +127,13 @@ namespace WelbeVel.Tests
             TestGame.Click("SpaNextButton");
             Touch("SpaObjective3", 0.6f);
             Assert.False(Shown("SpaState2Done"));
+
+            TestGame.Click("SpaResetButton");
+            TestGame.Click("SpaEndButton");
+            Host.Wait(2);
+            Assert.Equal("Gold : 0", Text("ResultGoldText"));
+            Assert.Equal(0f, Host.Find("Star1Bar").GetComponent<Image>().fillAmount);
+            Assert.Equal(0, Get<ICurrency>("PersistantData").Amount);
         }
 
         [Fact]

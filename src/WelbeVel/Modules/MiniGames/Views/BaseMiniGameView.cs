@@ -56,8 +56,8 @@ namespace WelbeVel.Modules.MiniGames.Views
 
       _states         = new List<StateData>();
 
-      // Switch to first index.
-      List[_listIndex].SwitchState(true);
+      // Switch to first index, and every other state off.
+      for (int i = 0; i < List.Length; i++) List[i].SwitchState(i == _listIndex);
       
       // Disable the buttons when needed.
       HandleDisableButtons();
@@ -95,6 +95,10 @@ namespace WelbeVel.Modules.MiniGames.Views
     {
       // Switch state off.
       List[_listIndex].SwitchState(false);
+
+      // The mini-game starts over: no state is completed.
+      for (int i = 0; i < _states.Count; i++) _states[i] = SetStateData(_states[i], false);
+      _isCompleted = false;
 
       // Index movement
       _listIndex = 0;

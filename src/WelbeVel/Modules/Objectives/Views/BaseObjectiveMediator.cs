@@ -26,10 +26,8 @@ namespace WelbeVel.Modules.Objectives.Views
         public override void OnRegister()
         {
             ResetStateSignal.AddListener(new System.Action<bool>(onReset));
-        }
 
-        private void Start()
-        {
+            // At registration, not in Start: an objective of a state that is hidden before its first frame does not start.
             _view.SetTrigger(GetComponentInChildren<ITrigger>());
             _view.SetAction(GetComponentInChildren<IAction>());
             _view.SetCompletable(GetComponentInChildren<ICompletable>());
