@@ -144,6 +144,7 @@ public class CollectionAnimations : MonoBehaviour, ICollectionAnimations
 			
 			if(aa != null)
 			{
+				RemoveListeners(aa);
 				AddListeners(aa);
 				_animations[i] = aa;        			
 			}

@@ -19,4 +19,14 @@ public class ModuleManager : MonoBehaviour {
     {
         _moduleCollection.Init();
     }
+
+    private void Update()
+    {
+        _moduleCollection.Update(Time.deltaTime);
+    }
+
+    private void LateUpdate()
+    {
+        _moduleCollection.LateUpdate(Time.deltaTime);
+    }
 }

@@ -84,6 +84,9 @@ public class TestVersion : MonoBehaviour
 		_major = _version.Major;
 
 		PlayerPrefs.SetInt ("Version_Major", _major);
+		PlayerPrefs.SetInt ("Version_Minor", _version.Minor);
+		PlayerPrefs.SetInt ("Version_Release", _version.Release);
+		PlayerPrefs.SetInt ("Version_Build", _version.Build);
 	}
 
 	void AddMinor()
@@ -99,6 +102,8 @@ public class TestVersion : MonoBehaviour
 		_minor = _version.Minor;
 
 		PlayerPrefs.SetInt ("Version_Minor", _minor);
+		PlayerPrefs.SetInt ("Version_Release", _version.Release);
+		PlayerPrefs.SetInt ("Version_Build", _version.Build);
 	}
 
 	void AddRelease()
@@ -114,6 +119,7 @@ public class TestVersion : MonoBehaviour
 		_release = _version.Release;
 
 		PlayerPrefs.SetInt ("Version_Release", _release);
+		PlayerPrefs.SetInt ("Version_Build", _version.Build);
 	}
 
 	void AddBuild()

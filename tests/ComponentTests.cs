@@ -36,6 +36,15 @@ namespace WelbeVel.Tests
         public override bool IsHidden() { return !gameObject.activeSelf; }
     }
 
+    // A module that adds up the time its updates are given.
+    public class TimedModule : MonoBehaviour, IModule
+    {
+        public float Updated, LateUpdated;
+        public void Init() { }
+        public void UpdateModule(float delta) { Updated += delta; }
+        public void LateUpdateModule(float delta) { LateUpdated += delta; }
+    }
+
     public class ComponentTests
     {
         // An objective as a mini-game holds it (trigger, action and view on one object), wired as BaseObjectiveMediator.Start does.
@@ -154,6 +163,17 @@ namespace WelbeVel.Tests
             collection.OnTotalAnimationCompleted += () => totals++;
             collection.Init(0, 1f);
             Assert.Equal(1, totals);
+
+            // Reset, then init, as the result screen does: one bar at a time, and the total once at the end.
+            collection.ResetAnimations();
+            collection.Init(2, 1f);
+            Host.Wait(1.5f);
+            Assert.Equal(1f, bars[0].fillAmount);
+            Assert.InRange(bars[1].fillAmount, 0.4f, 0.6f);
+            Assert.Equal(0f, bars[2].fillAmount);
+            Assert.Equal(1, totals);
+            Host.Wait(1f);
+            Assert.Equal(2, totals);
         }
 
         #endregion
@@ -472,7 +492,9 @@ namespace WelbeVel.Tests
             Assert.True(Host.ClickGUI("Switch Automatic"));
             Host.ClickGUI("Add Release");
             Assert.Equal("1.0.1.0", Shown(tool));
-            Assert.Equal(1, PlayerPrefs.GetInt("Version_Release", 0));
+
+            Host.Reset();
+            Assert.Equal("1.0.1.0", Shown(StartVersionTool()));
         }
 
         [Fact]
@@ -516,13 +538,15 @@ namespace WelbeVel.Tests
         #region Module manager
 
         [Fact]
-        public void ModuleManagerCollectsActiveModulesOnAwakeAndInitialisesThemOnStart()
+        public void ModuleManagerCollectsActiveModulesOnAwakeInitialisesThemOnStartAndUpdatesThemEachFrame()
         {
             Host.Reset();
             ModuleBehaviour audio = null, menu = null, off = null;
+            TimedModule timed = null;
             Scene("Modules", r =>
             {
                 Add<ModuleManager>(r);
+                timed = Add<TimedModule>(Go(r, "Timed"));
                 audio = Add<ModuleBehaviour>(Go(r, "Audio"));
                 menu = Add<ModuleBehaviour>(Go(Go(r, "Ui"), "Menu"));
                 off = Add<ModuleBehaviour>(Go(r, "Off"));
@@ -532,6 +556,7 @@ namespace WelbeVel.Tests
             Host.Step();
             Assert.True(audio._instantiated && menu._instantiated);
             Assert.False(off._instantiated);
+            Assert.Equal((Time.deltaTime, Time.deltaTime), (timed.Updated, timed.LateUpdated));
 
             var modules = new ModuleCollection();
             modules.AddModule(audio);

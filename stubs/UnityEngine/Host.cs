@@ -89,6 +89,8 @@ namespace UnityEngine
                 else if (c._frame < _frame && Ready(c)) Advance(c);
             }
             _routines.RemoveAll(c => c._done);
+            foreach (var b in live)
+                if (b._onEnabled && b._started) Send(b, "LateUpdate");
             GuiPass();
             foreach (var d in _delayed.ToArray())
             {
