@@ -36,19 +36,43 @@ namespace Example
                     GameObject go = Host.Find(arg);
                     if (go != null ? !Host.Click(go) : !Host.ClickGUI(arg)) { Console.WriteLine("nothing to click: " + arg); }
                     break;
-                case "set": Host.Find(arg).GetComponent<Slider>().value = float.Parse(w[2], CultureInfo.InvariantCulture); break;
-                case "key": Host.KeyUp((KeyCode)Enum.Parse(typeof(KeyCode), arg, true)); break;
-                case "touch": Host.TriggerEnter(Host.Find(arg)); break;
-                case "untouch": Host.TriggerExit(Host.Find(arg)); break;
+                case "set":
+                    go = Host.Find(arg);
+                    Slider slider = go != null ? go.GetComponent<Slider>() : null;
+                    float value;
+                    if (slider == null) { Console.WriteLine("nothing to set: " + arg); }
+                    else if (Number(w.Length > 2 ? w[2] : "", out value)) { slider.value = value; }
+                    break;
+                case "key":
+                    KeyCode key;
+                    if (Enum.TryParse(arg, true, out key)) { Host.KeyUp(key); } else { Console.WriteLine("no such key: " + arg); }
+                    break;
+                case "touch":
+                case "untouch":
+                    go = Host.Find(arg);
+                    if (go == null) { Console.WriteLine("nothing to " + w[0] + ": " + arg); }
+                    else if (w[0] == "touch") { Host.TriggerEnter(go); }
+                    else { Host.TriggerExit(go); }
+                    break;
                 case "notify":
                     NativeNotificationAgent.NotificationClicked(new Dictionary<string, string> { { "action", arg }, { "actioninfo", w.Length > 2 ? w[2] : "" } });
                     break;
-                case "wait": Host.Wait(float.Parse(arg, CultureInfo.InvariantCulture)); return !Host.QuitRequested;
+                case "wait":
+                    float seconds;
+                    if (Number(arg, out seconds)) { Host.Wait(seconds); return !Host.QuitRequested; }
+                    break;
                 case "quit": return false;
                 default: Console.WriteLine("unknown command: " + w[0]); break;
             }
             Host.Step();
             return !Host.QuitRequested;
+        }
+
+        static bool Number(string s, out float f)
+        {
+            if (float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out f)) { return true; }
+            Console.WriteLine("not a number: " + s);
+            return false;
         }
 
         // The active objects with their texts, buttons and bars.

@@ -43,7 +43,7 @@ namespace Example
                 Add<BaseExperienceView>(Go(r, "Experience"));
             }));
             Host.RegisterScene("Ads", () => Scene("Ads", r => { Add<AdsRoot>(r); AdsViews(r); }));
-            Host.RegisterScene("Loading", () => Scene("Loading", r => { }));
+            Host.RegisterScene("Loading", () => Scene("Loading", r => Add<RemoveAfterSeconds>(r, "seconds", 0.2f)));
             Host.RegisterScene("Analytics", () => Scene("Analytics", r => { Add<AnalyticsRoot>(r); AnalyticsViews(r); }));
             Host.RegisterScene("IAP", () => Scene("IAP", r => { Add<IAPRoot>(r); IAPViews(r); }));
             Host.RegisterScene("Database", () => Scene("Database", r => { Add<DatabaseRoot>(r); DatabaseViews(r); }));
@@ -132,6 +132,7 @@ namespace Example
                 GameObject options = Go(r, "Options");
                 CanvasGroup canvas = Add<CanvasGroup>(options);
                 canvas.alpha = 0;
+                canvas.interactable = canvas.blocksRaycasts = false;
                 var optionButtons = new Button[4];
                 for (int i = 0; i < 4; i++)
                 {

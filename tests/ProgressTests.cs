@@ -154,6 +154,7 @@ namespace WelbeVel.Tests
         {
             TestGame.Boot();
             TestGame.ToMainMenu();
+            TestGame.Click("SettingsButton");
             TestGame.Click("MasterUpButton");
             AssertVolume("Master", 0, "100");
             for (int i = 0; i < 9; i++) { TestGame.Click("MasterDownButton"); }

@@ -73,6 +73,7 @@ namespace WelbeVel.Tests
         {
             TestGame.Boot();
             TestGame.ToMainMenu();
+            TestGame.Click("StoreButton");
             Buy("GoldMedium", true);
             Assert.Equal(2000, Service<ICurrency>().Amount);
             Assert.Equal(150, Service<IExperience>().EXP);
@@ -170,6 +171,7 @@ namespace WelbeVel.Tests
         {
             string save = TestGame.Boot();
             TestGame.ToMainMenu();
+            TestGame.Click("StoreButton");
             Buy("RemoveAds", true);
             TestGame.Boot(save);
             TestGame.ToMainMenu();

@@ -118,6 +118,11 @@ namespace UnityEngine
         {
             if (go == null || !go.activeInHierarchy || !go.InScene) return false;
             var button = go.GetComponent<UI.Button>();
+            for (var t = go.transform; button != null && t != null; t = t._parent)
+            {
+                var group = t.GetComponent<CanvasGroup>();
+                if (group != null && (!group.interactable || !group.blocksRaycasts)) return false;
+            }
             if (button != null && button.interactable && button.enabled)
             {
                 button.onClick.Invoke();
