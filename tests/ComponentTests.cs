@@ -47,7 +47,7 @@ namespace WelbeVel.Tests
 
     public class ComponentTests
     {
-        // An objective as a mini-game holds it (trigger, action and view on one object), wired as BaseObjectiveMediator.Start does.
+        // An objective as a mini-game holds it (trigger, action and view on one object), wired as BaseObjectiveMediator.OnRegister does.
         static GameObject Objective(GameObject parent, bool timer, float duration = 1f)
         {
             GameObject go = Go(parent, "Objective");
