@@ -40,7 +40,8 @@ namespace Example
             }
         }
 
-        // Root, RemoveRootView, a BaseMiniGameView with its states (each showing its objectives and Done label while current), and the game's buttons.
+        // Root, RemoveRootView, a BaseMiniGameView with its states (each showing its objectives and Done label while current), and the game's buttons:
+        // ">" and "<" move between states, and a "Next" prompt shows while the current state is completed.
         static void MiniGameScene(int game)
         {
             string g = MiniGames[game];
@@ -53,7 +54,8 @@ namespace Example
                 Add<RemoveRootView>(r);
 
                 Button next = Button(r, g + "NextButton", ">");
-                next.gameObject.SetActive(false);
+                Button prompt = Button(r, g + "NextStateButton", "Next");
+                prompt.gameObject.SetActive(false);
                 GameObject play = Go(r, g + "Game");
                 string[][] states = Tasks[game];
                 var models = new MiniGameModel[states.Length];
@@ -68,7 +70,7 @@ namespace Example
                     Set(stateModel, "_stateCompleteObject", done.gameObject);
                     Add<StateView>(state, "_stateModel", stateModel);
                     Add<StateReaction>(state, "Action", play);
-                    Add<NotifyNextState>(state, "_NextStateButton", next.gameObject);
+                    if (s < states.Length - 1) { Add<NotifyNextState>(state, "_NextStateButton", prompt.gameObject); }
                     models[s] = new MiniGameModel();
                     Set(models[s], "ObjectiveParent", shown);
 
@@ -85,6 +87,7 @@ namespace Example
                 Button prev = Button(r, g + "PrevButton", "<");
                 Add<SwitchStateButtonView>(prev.gameObject, "_button", prev, "_buttonType", ButtonTypes.SwitchStatePrev, "_step", -1);
                 Add<SwitchStateButtonView>(next.gameObject, "_button", next, "_buttonType", ButtonTypes.SwitchStateNext, "_step", 1);
+                Add<SwitchStateButtonView>(prompt.gameObject, "_button", prompt, "_buttonType", ButtonTypes.SwitchStateNext, "_step", 1);
                 Button reset = Button(r, g + "ResetButton", "Reset");
                 Add<ResetMiniGameButtonView>(reset.gameObject, "_button", reset);
                 Button end = Button(r, g + "EndButton", "End");

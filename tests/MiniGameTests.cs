@@ -74,20 +74,21 @@ namespace WelbeVel.Tests
         }
 
         [Fact]
-        public void PlayingCompletesStatesAndTheNextButtonLeadsOn()
+        public void PlayingCompletesStatesAndTheNextPromptLeadsOn()
         {
             Open("Manicure");
-            Assert.False(Shown("ManicureNextButton"));
+            Assert.False(Shown("ManicureNextStateButton"));
             Assert.False(Shown("ManicureObjective3"));
             FirstState("Manicure");
             Assert.True(Shown("ManicureState1Done"));
-            Assert.True(Interactable("ManicureNextButton"));
+            Assert.True(Shown("ManicureNextStateButton"));
 
-            TestGame.Click("ManicureNextButton");
-            Assert.False(Shown("ManicureNextButton"));
+            TestGame.Click("ManicureNextStateButton");
+            Assert.False(Shown("ManicureNextStateButton"));
             Assert.False(Shown("ManicureObjective1"));
             Touch("ManicureObjective3", 1.1f);
             Assert.True(Shown("ManicureState2Done"));
+            Assert.False(Shown("ManicureNextStateButton"));
             Assert.False(Interactable("ManicureNextButton"));
             Assert.True(Interactable("ManicurePrevButton"));
         }
@@ -123,12 +124,14 @@ namespace WelbeVel.Tests
             Assert.False(Shown("SpaState1Done"));
             Touch("SpaObjective1", 0.6f);
             Assert.True(Shown("SpaState1Done"));
+            Assert.True(Shown("SpaNextStateButton"));
 
+            TestGame.Click("SpaResetButton");
+            Assert.False(Shown("SpaNextStateButton"));
             TestGame.Click("SpaNextButton");
             Touch("SpaObjective3", 0.6f);
             Assert.False(Shown("SpaState2Done"));
 
-            TestGame.Click("SpaResetButton");
             TestGame.Click("SpaEndButton");
             Host.Wait(2);
             Assert.Equal("Gold : 0", Text("ResultGoldText"));
@@ -212,7 +215,7 @@ namespace WelbeVel.Tests
         }
 
         [Fact]
-        public void TimerPausesOnUntouchAndPrevKeepsACompletedState()
+        public void TimerPausesOnUntouchAndPrevKeepsACompletedStateAndNextLeadsBack()
         {
             Open("Pedicure");
             Touch("PedicureObjective1", 0.6f);
@@ -228,6 +231,9 @@ namespace WelbeVel.Tests
             TestGame.Click("PedicurePrevButton");
             Assert.True(Shown("PedicureState1Done"));
             Assert.False(Shown("PedicureObjective3"));
+            Assert.False(Shown("PedicureNextStateButton"));
+            TestGame.Click("PedicureNextButton");
+            Assert.True(Shown("PedicureObjective3"));
         }
 
         [Fact]

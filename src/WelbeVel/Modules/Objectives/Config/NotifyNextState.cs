@@ -88,6 +88,9 @@ namespace WelbeVel.Modules.Objectives.Config {
         }
 
         private void ResetState() { 
+            if (_NextStateButton != null) {
+                _NextStateButton.SetActive(false);
+            }
         }
     }
 }
