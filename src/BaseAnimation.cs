@@ -18,6 +18,7 @@ public class BaseAnimation : MonoBehaviour , IAnimation
 	private float _animatationTime;
 	private float _animateUpdateTime;
 	private float _progress;
+	private Coroutine _animateRoutine;
 
 	//Listener for the started event
 	public event Action OnStarted;
@@ -71,7 +72,8 @@ public class BaseAnimation : MonoBehaviour , IAnimation
 	{
 		_animatationTime = animationTime;
 		_animateUpdateTime = customUpdateTime;
-		StartCoroutine(Animate());
+		StopAnimation();
+		_animateRoutine = StartCoroutine(Animate());
 	}
 
 
@@ -100,11 +102,14 @@ public class BaseAnimation : MonoBehaviour , IAnimation
 	}
 
 	/// <summary>
-	/// Stops the animation. A bit pointless btw... :P
+	/// Stops the running animation, if any.
 	/// </summary>
 	public virtual void StopAnimation()
 	{
-		StopCoroutine(Animate());
+		if (_animateRoutine != null)
+		{
+			StopCoroutine(_animateRoutine);
+		}
 	}
 
 	/// <summary>

@@ -1,11 +1,12 @@
 /*
  * Reads and writes the game's Database through a wrapper picked by data type, and keeps the last
- * read result in a serialized field. Each SetDataType call rebuilds the factory, wrapper and
- * modifier, spawns a copy of the prefab to run coroutines, and starts a path lookup for
- * Database.xml. When that lookup reports a path, OnResult stores it, and OnMobile reads the file
- * there and raises OnRecievedDatabase. The Read overloads also read at once from the
- * StreamingAssets folder under Application.dataPath. Write uses whatever path and wrapper earlier
- * calls left.
+ * read result in a serialized field. Each Instantiation call rebuilds the factory, wrapper and
+ * modifier, spawns a copy of the prefab to run coroutines unless one is still there, and starts a
+ * path lookup for Database.xml. When that lookup reports a path, OnResult stores it, and OnMobile
+ * reads the file there and raises OnRecievedDatabase. SetDataType runs Instantiation but drops its
+ * lookup, so the Read overloads, which read at once from the StreamingAssets folder under
+ * Application.dataPath, keep what they read. Write uses whatever path and wrapper earlier calls
+ * left.
  */
 using System;
 using UnityEngine;
@@ -31,8 +32,7 @@ public class DatabaseContainer : ScriptableObject
 	private SimpleSpritePacker.SPInstance[] Atlassen;
 
 	/// <summary>
-	/// The prefab needs an EmptyMonoBehaviour component, and a new copy is instantiated on every
-	/// SetDataType call.
+	/// The prefab needs an EmptyMonoBehaviour component; one copy is instantiated and reused.
 	/// </summary>
 	[SerializeField]
 	[Header("Can be any MonoBehaviour, it's just used for the IEnumerator coroutine functionality!")]
@@ -199,6 +199,7 @@ public class DatabaseContainer : ScriptableObject
 	{
 		_dataType = dataType;
 		Instantiation();
+		_convertPath.OnResult -= OnResult;
 	}
 
 	public void Instantiation ()
@@ -210,9 +211,11 @@ public class DatabaseContainer : ScriptableObject
 		_fileNameWithExtention = "Database.xml";
 		_fileNameWithoutExtention = "Database";
 
-		// Each call adds another copy of the prefab to the scene.
-		GameObject instance = Instantiate(_prefab) as GameObject;
-		_monoBehaviour = instance.GetComponent<EmptyMonoBehaviour>();
+		if (_monoBehaviour == null)
+		{
+			GameObject instance = Instantiate(_prefab) as GameObject;
+			_monoBehaviour = instance.GetComponent<EmptyMonoBehaviour>();
+		}
 		_convertPath = new ConvertStreamAssetsPath(_fileNameWithExtention,_fileNameWithoutExtention,_monoBehaviour,true);
 		_convertPath.OnResult += OnResult;
 		_convertPath.GeneratePath();
@@ -256,8 +259,8 @@ public class DatabaseContainer : ScriptableObject
 		this.SetPath(Application.dataPath + "/StreamingAssets/" + _fileNameWithExtention);
 
 		Database database = ReadDatabase(path);
-		// SetDataType above replaced _convertPath, so this detaches OnResult from the newly
-		// created lookup.
+		// SetDataType above replaced _convertPath and already detached OnResult from that new
+		// lookup; this detaches it once more.
 		_convertPath.OnResult -= OnResult;
 
 		if (database != null)

@@ -124,9 +124,12 @@ public class NativeGCMListener : MonoBehaviour
 	/// </summary>
 	private System.Collections.IEnumerator savecodenow(string code)
 	{
-		WWW www = new WWW (vg_interstitial.houseadslink + "/androidpush.php?savedevicecode=" + code + "&bid=" + vg_interstitial.GBundleId+ "&deviceid="+SystemInfo.deviceUniqueIdentifier);
-		// Suspends the coroutine until the download completes or fails; the coroutine then ends.
-		yield return www;
+		using (WWW www = new WWW (vg_interstitial.houseadslink + "/androidpush.php?savedevicecode=" + code + "&bid=" + vg_interstitial.GBundleId+ "&deviceid="+SystemInfo.deviceUniqueIdentifier))
+		{
+			// Suspends the coroutine until the download completes or fails; the coroutine then
+			// ends and the request is disposed.
+			yield return www;
+		}
 	}
 
 

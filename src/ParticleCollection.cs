@@ -160,7 +160,8 @@ public class ParticleData
     public void OverrideDuration(float duration)
     {
         _duration = duration;
-        _particleSystem.time = _duration;
+        ParticleSystem.MainModule main = _particleSystem.main;
+        main.duration = _duration;
     }
 
     public void OverrideDelay(float delay)

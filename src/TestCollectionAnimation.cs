@@ -14,6 +14,10 @@ public class TestCollectionAnimation : MonoBehaviour {
 
 	private void Start()
 	{
+		if (_collectionAnimation == null) {
+			return;
+		}
+
 		_collectionAnimation.Init(3,2f);
 	}
 

@@ -15,10 +15,12 @@ public class WobbleAnimation : MonoBehaviour
     [SerializeField]
     private float _wobbleMin = 0.001f;
     private Coroutine _wobbleRoutine;
+    private Vector3 _startPosition;
 
     private void OnEnable()
     {
         _transform = GetComponent<RectTransform>();
+        _startPosition = _transform.localPosition;
         StartWobble();
     }
 
@@ -28,6 +30,7 @@ public class WobbleAnimation : MonoBehaviour
         {
             StopCoroutine(_wobbleRoutine);
             _wobbleRoutine = null;
+            _transform.localPosition = _startPosition;
         }
     }
 

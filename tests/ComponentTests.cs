@@ -123,6 +123,18 @@ namespace WelbeVel.Tests
             Vector3 settled = wobble.localPosition;
             Host.Wait(0.5f);
             Assert.Equal(settled, wobble.localPosition);
+
+            // A fade started halfway through another takes over from it.
+            int faded = 0;
+            canvas.OnCompleted += () => faded++;
+            canvas.Disable();
+            Host.Wait(0.25f);
+            canvas.Enable();
+            Host.Wait(0.3f);
+            Assert.Equal(0, faded);
+            Assert.InRange(group.alpha, 0.5f, 0.7f);
+            Host.Wait(0.3f);
+            Assert.Equal((1, 1f), (faded, group.alpha));
         }
 
         [Fact]
@@ -214,8 +226,8 @@ namespace WelbeVel.Tests
             });
             ParticleSystem fixedOne = Find<ParticleSystem>("Fixed"), randomOne = Find<ParticleSystem>("Random");
             ParticleSystem glow = Find<ParticleSystem>("Glow"), burst = Find<ParticleSystem>("Burst");
-            Assert.Equal((3f, 0.5f), (fixedOne.time, fixedOne.startDelay));
-            Assert.InRange(randomOne.time, 3.5f, 6.5f);
+            Assert.Equal((3f, 0.5f), (fixedOne.duration, fixedOne.startDelay));
+            Assert.InRange(randomOne.duration, 3.5f, 6.5f);
             Assert.InRange(randomOne.startDelay, 1f, 2f);
             Host.Step();
             Assert.True(fixedOne.isPlaying && randomOne.isPlaying);
@@ -508,7 +520,7 @@ namespace WelbeVel.Tests
             Assert.Equal(1, four.CompareTo(null));
             Assert.Throws<ArgumentException>(() => four.CompareTo((object)"1.2"));
             Assert.Throws<ArgumentOutOfRangeException>(() => new Version(1, -1));
-            Assert.Equal("1.2.0.0", two.Clone().ToString());
+            Assert.True(two.Equals(two.Clone()) && two.CompareTo(two.Clone()) == 0 && two.Clone().ToString() == "1.2");
 
             var seen = new List<string>();
             foreach (Action step in new Action[] { two.IncrementBuild, two.IncrementRelease, two.AutomaticIncrementMinor, two.AutomaticIncrementMajor, three.AutomaticIncrementRelease })
@@ -596,10 +608,16 @@ namespace WelbeVel.Tests
                 Assert.Equal("00ff00", container.Read(DataType.Xml, "Other", ".xml").ColorCodes[0].HexValue);
                 Assert.Throws<ArgumentNullException>(() => container.Read(DataType.Xml, "", ".xml"));
 
+                // Only the path lookup that Instantiation starts reads Database.xml again and reports it;
+                // what Read read stays cached until then.
                 var received = new List<Database>();
                 container.OnRecievedDatabase += received.Add;
                 Host.Step();
-                Assert.NotEmpty(received);
+                Assert.Empty(received);
+                Assert.Equal("00ff00", container.GetCachedDatabase().ColorCodes[0].HexValue);
+                container.Instantiation();
+                Host.Step();
+                Assert.Equal("ff0000", Assert.Single(received).ColorCodes[0].HexValue);
             }
             finally
             {

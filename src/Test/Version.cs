@@ -213,7 +213,7 @@ namespace Test
 		/// <returns></returns>
 		public object Clone()
 		{
-			return new Version (_major, _minor, _release < 0 ? 0 : _release, _build < 0 ? 0 : _build);
+			return this.MemberwiseClone ();
 		}
 
 		/// <summary>

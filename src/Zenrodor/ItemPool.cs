@@ -31,7 +31,9 @@ namespace Zenrodor {
         }
 
         public void HideCurrent() {
-            currentItem.Hide();
+            if(currentItem != null) {
+                currentItem.Hide();
+            }
         }
     }
 }

@@ -27,7 +27,7 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) { _seconds = seconds; }
     }
 
-    public class WWW
+    public class WWW : IDisposable
     {
         private static readonly HttpClient _client = new HttpClient();
         private volatile bool _isDone;
@@ -53,5 +53,8 @@ namespace UnityEngine
                 _isDone = true;
             });
         }
+
+        // Lets go of the downloaded bytes.
+        public void Dispose() { bytes = null; }
     }
 }

@@ -66,7 +66,14 @@ namespace UnityEngine
         public bool isPlaying { get; private set; }
         public bool enableEmission { get; set; } = true;
         public float startDelay { get; set; }
-        public float time { get; set; }
+        public float duration { get; private set; }
+        public MainModule main { get { return new MainModule { _system = this }; } }
+
+        public struct MainModule
+        {
+            internal ParticleSystem _system;
+            public float duration { get { return _system.duration; } set { _system.duration = value; } }
+        }
 
         public void Play(bool withChildren)
         {

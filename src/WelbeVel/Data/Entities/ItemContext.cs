@@ -1,6 +1,6 @@
 /*
  * Keeps Item objects in a list and serves the IContext operations that ItemRepository forwards to
- * it: adding, clearing, listing and looking up by UniqueID. A lookup that finds no match logs a
+ * it: adding, deleting, clearing, listing and looking up by UniqueID. A lookup that finds no match logs a
  * warning and returns a fresh placeholder from the IItemFactory instead of null, without storing
  * it. Every operation first requires the list to be non-null, which can only fail when the
  * list-taking constructor is given null.
@@ -24,7 +24,7 @@ namespace WelbeVel.Data.Entities
         }
 
         /// <summary>
-        /// The list is kept by reference, so Add and DeleteAll also change the caller's list;
+        /// The list is kept by reference, so Add, Delete and DeleteAll also change the caller's list;
         /// passing null makes every later call throw.
         /// </summary>
         public ItemContext(List<Item> items,IItemFactory factory)
@@ -67,6 +67,8 @@ namespace WelbeVel.Data.Entities
             {
                 throw new NullReferenceException("Item");
             }
+
+            _items.Remove(item);
         }
 
         public override void DeleteAll()

@@ -17,12 +17,10 @@ namespace WelbeVel.Modules.Analysis.Config
         {
             // A null label and -1 as the value fill the missing arguments of LogEvent.
             SendEventToAnalytics(category, action, null, -1);
-            DebugEvents(category, action, string.Empty);
         }
         public void SendEventToAnalytics(string category, string action, string eventLabel)
         {
             SendEventToAnalytics(category, action, eventLabel, -1);
-            DebugEvents(category, action, eventLabel);
         }
         public void SendEventToAnalytics(string category, string action, string eventLabel, int eventValue)
         {

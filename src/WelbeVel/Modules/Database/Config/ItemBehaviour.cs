@@ -227,6 +227,7 @@ namespace WelbeVel.Modules.Database.Config {
 			SetImageVisablity(_costTagImage, false);
 			SetImageVisablity(_boughtImage, true);
 			SetInteractiveState(true);
+			_isBought = true;
 		}
 
 		/// <summary>

@@ -118,6 +118,7 @@ namespace WelbeVel.Modules.Database.Views
             }
             
             _isLoading = true;
+            _sortedType = sortType;
             
             foreach (var result in _cachedResults)
             {
@@ -139,7 +140,7 @@ namespace WelbeVel.Modules.Database.Views
                 {
                     if (result.CachingCompleted)
                     {
-                        SetSortedList(result, SortType.ByLevel);    
+                        SetSortedList(result, _sortedType);    
                         _view.DoneLoading();
                     }
 

@@ -1,6 +1,7 @@
 using System;
 
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.UI;
 
 namespace WelbeVel.Modules.MainMenu.Views
@@ -37,6 +38,8 @@ namespace WelbeVel.Modules.MainMenu.Views
 
         public bool _optionsReady;
 
+        private UnityAction[] _optionListeners;
+
         public event Action<MiniGameType> OnMiniGameChanged;
         public event Action<int> OnClick;
 
@@ -45,10 +48,12 @@ namespace WelbeVel.Modules.MainMenu.Views
             // Attach buttons
             _startButton.onClick.AddListener(onClickOptionsScreen);
             _closeButton.onClick.AddListener(onClose);
+            _optionListeners = new UnityAction[_optionButtons.Length];
             for (int i = 0; i < _optionButtons.Length; i++)
             {
                 var index = i;
-                _optionButtons[i].onClick.AddListener(() => onClick(index));
+                _optionListeners[i] = () => onClick(index);
+                _optionButtons[i].onClick.AddListener(_optionListeners[i]);
             }
         }
 
@@ -59,8 +64,7 @@ namespace WelbeVel.Modules.MainMenu.Views
             _closeButton.onClick.RemoveListener(onClose);
             for (int i = 0; i < _optionButtons.Length; i++)
             {
-                var index = i;
-                _optionButtons[i].onClick.RemoveListener(() => onClick(index));
+                _optionButtons[i].onClick.RemoveListener(_optionListeners[i]);
             }
         }
 

@@ -158,8 +158,7 @@ namespace WelbeVel.Modules.MiniGames.Views
       _counterStars++;
       if (_counterStars < _resultStars && _counterStars < _animatedStars.Length)
         _animatedStars[_counterStars].StartAnimation(_starAnimationTime, 0f);
-
-      if (_counterStars >= _resultStars - 1)
+      else
       {
         if (_animatedText != null && _animatedText.Length > 0 && _counterText < _animatedText.Length)
           _animatedText[_counterText].StartAnimation(_textAnimationTime, 0f);
@@ -214,6 +213,7 @@ namespace WelbeVel.Modules.MiniGames.Views
       {
         IAnimation animation = _starList[count].GetComponent<IAnimation>();
         _animatedStars[count] = animation;
+        _animatedStars[count].OnCompleted -= onAnimatedStarCompleted;
         _animatedStars[count].OnCompleted += onAnimatedStarCompleted;
 
         animation.ResetAnimation();
@@ -229,6 +229,7 @@ namespace WelbeVel.Modules.MiniGames.Views
       {
         IAnimation animation = _textList[count].GetComponent<IAnimation>();
         _animatedText[count] = animation;
+        _animatedText[count].OnCompleted -= onAnimatedTextCompleted;
         _animatedText[count].OnCompleted += onAnimatedTextCompleted;
 
         animation.ResetAnimation();

@@ -35,7 +35,10 @@ namespace WelbeVel.Modules.Notifications.Views {
         }
 
         private void onShowNotification(NotificationType notificationType, NotificationConfiguration configuration) {
-            
+            if (notificationType != NotificationType.BuyItem) {
+                return;
+            }
+
             string title        = configuration.TitleLabel;
             string question     = configuration.QuestionLabel;
             string yesButton    = configuration.YesButtonLabel;

@@ -11,12 +11,21 @@ namespace WelbeVel.Modules.Notifications.Views {
         public BuyItemView() {
         }
 
+        internal override void Init() {
+            base.Init();
+
+            // The yes button closes through onYes, so that it reports bought alone.
+            if (_yesButton != null) {
+                _yesButton.onClick.RemoveListener(onClose);
+            }
+        }
+
         protected override void onYes() {
+            base.onClose();
             OnItemBoughtSignalOnNext(true);
         }
 
         protected override void onNo() { 
-            onClose();
         }
 
         protected override void onClose() {

@@ -26,6 +26,9 @@ namespace WelbeVel.Modules.Notifications.Views {
         }
 
         private void onShowNotification(NotificationType notificationType, NotificationConfiguration configuration) {
+            if (notificationType != NotificationType.NoMoney) {
+                return;
+            }
 
             string title = configuration.TitleLabel;
             string question = configuration.QuestionLabel;

@@ -10,6 +10,7 @@ namespace WelbeVel.Modules.Objectives.Config {
         protected IObjective _objectiveCompleted;
 
         protected override void Awake() {
+            base.Awake();
 
             if (_objectiveView != null) {
                 _objectiveCompleted = _objectiveView.GetComponent<IObjective>();

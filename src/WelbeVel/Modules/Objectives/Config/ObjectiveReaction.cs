@@ -9,6 +9,7 @@ namespace WelbeVel.Modules.Objectives.Config {
         protected IEnableState _objective;
 
         protected override void Awake() {
+            base.Awake();
 
             if (Action != null) {
                 _completable = Action.GetComponent<ICompletable>();
@@ -22,7 +23,7 @@ namespace WelbeVel.Modules.Objectives.Config {
                 _completable.OnCompleted += onCompleted;
             }
 
-            if (Action != null) { 
+            if (_action != null) { 
                 _action.OnAct += onAct;
                 _action.OnReset += onReset;
             }
@@ -34,7 +35,7 @@ namespace WelbeVel.Modules.Objectives.Config {
                 _completable.OnCompleted -= onCompleted;
             }
 
-            if (Action != null) {
+            if (_action != null) {
                 _action.OnAct -= onAct;
                 _action.OnReset -= onReset;
             }

@@ -27,7 +27,12 @@ namespace WelbeVel.Modules.Objectives.Config
 
         protected override void onNotify()
         {
-            _startLocation = _particleSystem.transform.localPosition;
+            _isPlaying = false;
+
+            if (_particleSystem != null)
+            {
+                _startLocation = _particleSystem.transform.localPosition;
+            }
 
             if (_playEffectAtTouch)
             {

@@ -18,8 +18,8 @@ namespace WelbeVel.Modules.Objectives.Config
         public float Minimum { get { return _minValue; } }
         public float Maximum { get { return _maxValue; } }
         public float Value { get { return _value; } }
-        public float ProgressValue { get { return Mathf.Clamp(_value / _maxValue, 0f, 1f); } }
-        public float Percentage { get { return Mathf.Clamp((_value / _maxValue) * 100f, 0f, 100f); } }
+        public float ProgressValue { get { return Mathf.Clamp((_value - _minValue) / (_maxValue - _minValue), 0f, 1f); } }
+        public float Percentage { get { return Mathf.Clamp(((_value - _minValue) / (_maxValue - _minValue)) * 100f, 0f, 100f); } }
 
         public static bool operator ==(Progress a, Progress b)
         {

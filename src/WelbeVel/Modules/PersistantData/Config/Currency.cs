@@ -105,6 +105,7 @@ namespace WelbeVel.Modules.PersistantData.Config
             if (_unlimitedMode)
             {
                 AdjustCurrencyToMaxAmount();
+                onCurrencyChanged(_currentAmount);
             }
         }
 
@@ -119,7 +120,7 @@ namespace WelbeVel.Modules.PersistantData.Config
         {
             _currentAmount -= amount;
 
-            if (amount <= 0)
+            if (amount > 0)
             {
                 if (_unlimitedMode)
                 {

@@ -82,8 +82,10 @@ public class ItemView : BaseView
         foreach (var item in items)
         {
             var go = Instantiate(_itemPrefab);
+            go.transform.SetParent(_listParent, false);
             var itemBehaviour = go.GetComponent<IItemBehaviour>();
             itemBehaviour.SetItemName(item.UniqueID);
+            itemBehaviour.SetItemID(item.UniqueID);
             _items.Add(itemBehaviour);
         }
 
@@ -96,7 +98,7 @@ public class ItemView : BaseView
         var itemBought = false;
         foreach (var itemBehaviour in _items)
         {
-            if (itemBehaviour.IsBought)
+            if (itemBehaviour.IsBought && itemBehaviour.GetItemID() == itemName)
             {
                 itemBought = true;
             }

@@ -51,6 +51,8 @@ namespace WelbeVel.Modules.Settings.Audio.Views {
         [Header("Volume In Percentage")]
         private bool _volumeTextInPercentage;
 
+        [Header("Mute Toggle")]
+        [SerializeField]
         private Toggle _muteButton;
 
         [SerializeField]
