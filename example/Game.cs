@@ -40,7 +40,7 @@ namespace Example
                     go = Host.Find(arg);
                     Slider slider = go != null ? go.GetComponent<Slider>() : null;
                     float value;
-                    if (slider == null) { Console.WriteLine("nothing to set: " + arg); }
+                    if (slider == null || !slider.interactable) { Console.WriteLine("nothing to set: " + arg); }
                     else if (Number(w.Length > 2 ? w[2] : "", out value)) { slider.value = value; }
                     break;
                 case "key":
@@ -96,7 +96,9 @@ namespace Example
             Image image = t.GetComponent<Image>();
             if (image != null && t.name.EndsWith("Bar")) { parts.Add("bar " + image.fillAmount.ToString("0.00", CultureInfo.InvariantCulture)); }
             Slider slider = t.GetComponent<Slider>();
-            if (slider != null) { parts.Add("slider " + slider.value.ToString("0.##", CultureInfo.InvariantCulture)); }
+            if (slider != null) { parts.Add("slider " + slider.value.ToString("0.##", CultureInfo.InvariantCulture) + (slider.interactable ? "" : ", disabled")); }
+            Toggle toggle = t.GetComponent<Toggle>();
+            if (toggle != null) { parts.Add(toggle.isOn ? "[toggle, on]" : "[toggle, off]"); }
             bool caption = b != null && t.childCount > 0 && t.GetChild(0).GetComponent<Text>() != null;
             if (caption) { parts.Add("\"" + t.GetChild(0).GetComponent<Text>().text + "\""); }
             if (image != null && image.enabled && image.sprite != null) { parts.Add("sprite " + image.sprite.name); }

@@ -33,7 +33,7 @@ namespace Example
             Add<T>(go, "_exposedParameter", name + "Volume", "_audioMixer", mixer,
                 "_volumeUpButton", Button(go, name + "UpButton", "+"), "_volumeDownButton", Button(go, name + "DownButton", "-"),
                 "_volumeSlider", slider, "_volumeImage", Bar(go, name + "Bar"), "_volumeText", Label(go, name + "Text"),
-                "_volumeTextInPercentage", true);
+                "_volumeTextInPercentage", true, "_muteButton", Add<Toggle>(Go(go, name + "MuteToggle")));
         }
 
         static partial void ProgressNotifications(GameObject root)

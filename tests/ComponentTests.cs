@@ -12,6 +12,8 @@ using WelbeVel;
 using WelbeVel.Data.Common;
 using WelbeVel.Data.Entities;
 using WelbeVel.Modules.Common.Config;
+using WelbeVel.Modules.MiniGames.Config;
+using WelbeVel.Modules.MiniGames.Views;
 using WelbeVel.Modules.Objectives.Config;
 using WelbeVel.Modules.Objectives.Views;
 using WelbeVel.Modules.Settings.Config;
@@ -188,6 +190,38 @@ namespace WelbeVel.Tests
             Assert.Equal(2, totals);
         }
 
+        [Fact]
+        public void ResultScreenAnimatesEachEarnedStarOnceThenTheTextsAndBarsOneByOne()
+        {
+            Host.Reset();
+            var stars = new GameObject[3];
+            var texts = new GameObject[2];
+            var bars = new GameObject[2];
+            BaseMiniGameResultView view = null;
+            Scene("Result", r =>
+            {
+                for (int i = 0; i < 3; i++) { Add<FilledImageAnimation>(stars[i] = Bar(r, "Star" + i + "Bar").gameObject); }
+                for (int i = 0; i < 2; i++)
+                {
+                    Add<FilledImageAnimation>(texts[i] = Bar(r, "Text" + i + "Bar").gameObject);
+                    Add<FilledImageAnimation>(bars[i] = Bar(r, "Reward" + i + "Bar").gameObject);
+                }
+                view = Add<BaseMiniGameResultView>(r, "_starAnimationTime", 1f, "_textAnimationTime", 1f, "_screen", Go(r, "Screen"),
+                    "_closeButton", Button(r, "Close", "OK"), "_starList", stars, "_textList", texts, "_barList", bars,
+                    "_starEffect", Add<ParticleSystem>(Go(r, "StarFx")), "_barEffect", Add<ParticleSystem>(Go(r, "BarFx")));
+            });
+            var started = new List<string>();
+            foreach (GameObject go in stars.Concat(texts).Concat(bars)) { go.GetComponent<BaseAnimation>().OnStarted += () => started.Add(go.name); }
+            TestGame.Invoke(view, "Init");
+            TestGame.Invoke(view, "onResult", new Result(MiniGameName.Spa, 3, 2));
+
+            Host.Wait(2.5f);
+            Assert.Equal(new[] { "Star0Bar", "Star1Bar", "Text0Bar", "Reward0Bar" }, started);
+            Host.Wait(2f);
+            Assert.Equal(new[] { "Star0Bar", "Star1Bar", "Text0Bar", "Reward0Bar", "Text1Bar", "Reward1Bar" }, started);
+            Assert.Equal(0f, stars[2].GetComponent<Image>().fillAmount);
+        }
+
         #endregion
 
         #region Effects
@@ -295,6 +329,13 @@ namespace WelbeVel.Tests
             Assert.Equal(new Vector3(2f, 2f, 2f), sparkle.transform.localScale);
             Assert.False(sparkle.isPlaying);
             Host.Wait(0.5f);
+            Assert.True(sparkle.isPlaying);
+
+            // Completed again after a reset, the objective plays the effect again.
+            sparkle.Stop(true);
+            objectiveGo.GetComponent<BaseObjectiveView>().Reset(true);
+            Host.TriggerEnter(objectiveGo);
+            Host.Wait(1.6f);
             Assert.True(sparkle.isPlaying);
         }
 

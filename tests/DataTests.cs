@@ -98,6 +98,17 @@ namespace WelbeVel.Tests
         }
 
         [Fact]
+        public void DeletingAnItemThroughTheRepositoryRemovesIt()
+        {
+            var repository = new ItemRepository(new ItemContext(new List<Item> { Item("a", 0), Item("b", 1) }, new EntitiesFactory()));
+
+            repository.Delete(repository.Get("a"));
+
+            Assert.Equal(new[] { "b" }, repository.GetAll().Select(i => i.UniqueID));
+            Assert.NotEqual("a", repository.Get("a").UniqueID);
+        }
+
+        [Fact]
         public void ImageIDLookupMissGivesNullAndARepeatedIDKeepsTheLastLocation()
         {
             SpriteLocation last = Location("Atlas2", "Sprite2");

@@ -48,6 +48,12 @@ namespace WelbeVel.Tests
             Assert.Equal("1", Text("LevelText"));
             Assert.Equal("20", Text("XPText"));
             Assert.Equal(20f / 150f, Fill("XPBar"), 4);
+
+            // A saved unlimited mode starts with the most gold.
+            PlayerPrefs.SetInt("CURRENCY__UnlimitedMode", 1);
+            TestGame.Boot(save);
+            TestGame.ToMainMenu();
+            Assert.Equal("99999", Text("GoldText"));
         }
 
         [Fact]
@@ -122,6 +128,10 @@ namespace WelbeVel.Tests
             AssertVolume("Music", -10, "87.5");
             Host.Find("SoundSlider").GetComponent<Slider>().value = -40;
             AssertVolume("Sound", -40, "50");
+            TestGame.Click("MasterMuteToggle");
+            Assert.False(Host.Find("MasterSlider").GetComponent<Slider>().interactable);
+            TestGame.Click("MasterMuteToggle");
+            Assert.True(Host.Find("MasterSlider").GetComponent<Slider>().interactable);
             TestGame.Click("SettingsCloseButton");
             Host.Wait(0.5f);
             Assert.Equal(0f, panel.alpha);
@@ -220,7 +230,9 @@ namespace WelbeVel.Tests
             Assert.Equal(0, currency.Amount);
             Assert.Equal(0, changed);
             currency.SetUnlitimedMode(true);
-            Assert.Equal(500, currency.Amount);
+            Assert.Equal((500, 500), (currency.Amount, changed));
+            currency.SubtractAmount(120);
+            Assert.Equal((500, 500), (currency.Amount, changed));
         }
     }
 }

@@ -1,11 +1,15 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 using WelbeVel.Data.Entities;
 using WelbeVel.Modules.Database.Config;
+using WelbeVel.Modules.Database.Views.Backup;
+using WelbeVel.Modules.Notifications.Config;
 using WelbeVel.Modules.PersistantData.Config;
+using static Example.Build;
 
 namespace WelbeVel.Tests
 {
@@ -107,7 +111,10 @@ namespace WelbeVel.Tests
                 Assert.False(Host.Find("Item - Face Mask 1").GetComponent<ItemBehaviour>().IsBought);
                 TestGame.Click("Item - Face Mask 1");
             }
+            var reports = new List<bool>();
+            TestGame.ContextOf("Main").injectionBinder.GetInstance<ReportItemBoughtSignal>().AddListener(reports.Add);
             TestGame.Click("BuyYesButton");
+            Assert.Equal(new[] { true }, reports);
             Assert.False(Shown("Buy"));
             Assert.Equal(75, Gold.Amount);
             Assert.True(Host.Find("Item - Face Mask 1").GetComponent<ItemBehaviour>().IsBought);
@@ -233,6 +240,47 @@ namespace WelbeVel.Tests
             Assert.False(StoreHandler.CheckCorrectBuyingLocation(BuyingLocation.Store));
             StoreHandler.SetBuyingLocation(BuyingLocation.Store);
             Assert.True(StoreHandler.CheckCorrectBuyingLocation(BuyingLocation.Store));
+        }
+    
+        // An item tile as a list holds it: buy button, cost and level texts.
+        static GameObject ItemTile(GameObject tile)
+        {
+            Button buy = Button(tile, "BuyButton", "Buy");
+            Add<Interactive>(buy.gameObject);
+            Add<ItemBehaviour>(tile, "_buyButton", buy, "_selectable", buy.gameObject,
+                "_costText", Label(tile, "CostText"), "_restrictionLevelText", Label(tile, "LevelText"));
+            return tile;
+        }
+
+        [Fact]
+        public void AnItemMarkedBoughtStaysBoughtAndSelectableWhenShownAgain()
+        {
+            Host.Reset();
+            Scene("Shop", r => ItemTile(Go(r, "Tile")));
+            var item = Host.Find("Tile").GetComponent<ItemBehaviour>();
+            item.SetCost(25);
+            item.SetItemBought();
+            item.gameObject.SetActive(false);
+            item.gameObject.SetActive(true);
+            Assert.True(item.IsBought && Host.Find("BuyButton").GetComponent<Interactive>().IsInteractive);
+        }
+
+        [Fact]
+        public void BackupItemListBuildsATileUnderTheListForEachItem()
+        {
+            TestGame.Boot();
+            Host.Reset();
+            GameObject prefab = ItemTile(Host.Prefab("Tile"));
+            var items = new List<Item> { new Item { UniqueID = "A", Cost = 25 }, new Item { UniqueID = "B", Cost = 30, RestrictionLevel = 1 } };
+            ItemView view = null;
+            Scene("Shop", r => view = Add<ItemView>(r, "_listParent", Go(r, "List").transform, "_itemPrefab", prefab));
+            TestGame.Invoke(view, "SetItemRepository", new ItemRepository(new ItemContext(items, new EntitiesFactory())));
+            TestGame.Invoke(view, "SetCurrency", new Currency("Gold", 0, 500, false));
+            TestGame.Invoke(view, "SetExperience", new Experience("XP", new[] { 100 }));
+            TestGame.Invoke(view, "Init");
+            Transform list = Host.Find("List").transform;
+            Assert.Equal(new[] { "Item - A", "Item - B" }, Enumerable.Range(0, list.childCount).Select(i => list.GetChild(i).name));
+            Assert.Equal("30", Part<Text>("Item - B", "CostText").text);
         }
     }
 }

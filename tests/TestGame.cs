@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using strange.extensions.context.impl;
 using UnityEngine;
 using Example;
@@ -28,6 +29,12 @@ namespace WelbeVel.Tests
             GameObject go = Host.Find(name);
             if (go == null || !Host.Click(go)) { throw new InvalidOperationException("cannot click " + name); }
             Host.Step();
+        }
+
+        // Calls a view's internal method, as its mediator would.
+        public static void Invoke(object target, string method, params object[] args)
+        {
+            target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
         }
 
         public static Context ContextOf(string scene)

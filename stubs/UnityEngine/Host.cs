@@ -118,7 +118,8 @@ namespace UnityEngine
         {
             if (go == null || !go.activeInHierarchy || !go.InScene) return false;
             var button = go.GetComponent<UI.Button>();
-            for (var t = go.transform; button != null && t != null; t = t._parent)
+            var toggle = go.GetComponent<UI.Toggle>();
+            for (var t = go.transform; (button != null || toggle != null) && t != null; t = t._parent)
             {
                 var group = t.GetComponent<CanvasGroup>();
                 if (group != null && (!group.interactable || !group.blocksRaycasts)) return false;
@@ -126,6 +127,11 @@ namespace UnityEngine
             if (button != null && button.interactable && button.enabled)
             {
                 button.onClick.Invoke();
+                return true;
+            }
+            if (toggle != null && toggle.interactable && toggle.enabled)
+            {
+                toggle.isOn = !toggle.isOn;
                 return true;
             }
             bool any = false;

@@ -69,7 +69,20 @@ namespace UnityEngine.UI
 
     public class Toggle : Selectable
     {
+        private bool _isOn;
+
         public UnityEvent<bool> onValueChanged = new UnityEvent<bool>();
+
+        public bool isOn
+        {
+            get { return _isOn; }
+            set
+            {
+                if (value == _isOn) return;
+                _isOn = value;
+                onValueChanged.Invoke(value);
+            }
+        }
     }
 
     public class ScrollRect : MonoBehaviour
