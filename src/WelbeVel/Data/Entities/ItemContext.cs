@@ -1,9 +1,9 @@
 /*
  * Keeps Item objects in a list and serves the IContext operations that ItemRepository forwards to
- * it: adding, deleting, clearing, listing and looking up by UniqueID. A lookup that finds no match logs a
- * warning and returns a fresh placeholder from the IItemFactory instead of null, without storing
- * it. Every operation first requires the list to be non-null, which can only fail when the
- * list-taking constructor is given null.
+ * it: adding, deleting, clearing, listing and looking up by UniqueID. A lookup that finds no
+ * match logs a warning and returns a fresh placeholder from the IItemFactory instead of null,
+ * without storing it. Every operation first requires the list to be non-null, which can only fail
+ * when the list-taking constructor is given null.
  */
 using System;
 using System.Collections.Generic;
