@@ -241,7 +241,7 @@ namespace WelbeVel.Tests
             StoreHandler.SetBuyingLocation(BuyingLocation.Store);
             Assert.True(StoreHandler.CheckCorrectBuyingLocation(BuyingLocation.Store));
         }
-    
+
         // An item tile as a list holds it: buy button, cost and level texts.
         static GameObject ItemTile(GameObject tile)
         {
