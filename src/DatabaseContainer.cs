@@ -94,8 +94,7 @@ public class DatabaseContainer : ScriptableObject
 
 	public bool IsDatabaseCached ()
 	{
-		bool result = _database == null ? false: true;
-		return result;
+		return _database == null ? false: true;
 	}
 
 	public Database GetCachedDatabase ()
@@ -114,8 +113,7 @@ public class DatabaseContainer : ScriptableObject
 		IAtlasInfo[] _atlassen = new IAtlasInfo[this.Atlassen.Length];
 		for(int i=0;i<this.Atlassen.Length;i++)
 		{
-			SpritePackerAtlasInfo _temp = new SpritePackerAtlasInfo(this.Atlassen[i]);
-			_atlassen[i] = _temp;
+			_atlassen[i] = new SpritePackerAtlasInfo(this.Atlassen[i]);
 		}
 		
 		return _atlassen;
@@ -235,8 +233,7 @@ public class DatabaseContainer : ScriptableObject
 		{
 			throw new NullReferenceException("datafactory");
 		}
-		IWrapper wrapper = _dataFactory.GetWrapper(dataType);
-		return wrapper;
+		return _dataFactory.GetWrapper(dataType);
 	}
 
 	void OnResult(object sender, ResultArgs resultArgs)
@@ -316,8 +313,7 @@ public class DatabaseContainer : ScriptableObject
 
 	bool CheckForFileAtLocation (string location, string fileNameWithExtention)
 	{
-		bool result = false;
-		return result;
+		return false;
 	}
 
 	void CreateEmptyDatabaseFile ()
