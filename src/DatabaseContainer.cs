@@ -211,7 +211,7 @@ public class DatabaseContainer : ScriptableObject
 
 		if (_monoBehaviour == null)
 		{
-			GameObject instance = Instantiate(_prefab) as GameObject;
+			GameObject instance = Instantiate(_prefab);
 			_monoBehaviour = instance.GetComponent<EmptyMonoBehaviour>();
 		}
 		_convertPath = new ConvertStreamAssetsPath(_fileNameWithExtention,_fileNameWithoutExtention,_monoBehaviour,true);
