@@ -111,11 +111,11 @@ public class CollectionAnimations : MonoBehaviour, ICollectionAnimations
 
 		for(int i = 0; i < _animationObjects.Length; i++)
 		{
-			GameObject a = _animationObjects[i];
-			IAnimation aa = a.GetComponent<IAnimation>();        		
-			if(aa != null)
+			GameObject animationObject = _animationObjects[i];
+			IAnimation animation = animationObject.GetComponent<IAnimation>();        		
+			if(animation != null)
 			{
-				RemoveListeners(aa);
+				RemoveListeners(animation);
 			}
 		}
 	}
@@ -139,14 +139,14 @@ public class CollectionAnimations : MonoBehaviour, ICollectionAnimations
         
 		for(int i = 0; i < _animationObjects.Length; i++)
 		{
-			GameObject a = _animationObjects[i];
-			IAnimation aa = a.GetComponent<IAnimation>();        		
+			GameObject animationObject = _animationObjects[i];
+			IAnimation animation = animationObject.GetComponent<IAnimation>();        		
 			
-			if(aa != null)
+			if(animation != null)
 			{
-				RemoveListeners(aa);
-				AddListeners(aa);
-				_animations[i] = aa;        			
+				RemoveListeners(animation);
+				AddListeners(animation);
+				_animations[i] = animation;        			
 			}
 		}
         

@@ -18,11 +18,11 @@ public class TestProgress : MonoBehaviour {
 	// Update is called once per frame
 	public void Update ()
 	{
-		Progress a = new Progress(Min,Max, Value);
+		Progress progress = new Progress(Min,Max, Value);
 		Value += Time.deltaTime;
 
-		ProgressValue = a.ProgressValue;
-		ProgressPercentage = a.Percentage;
+		ProgressValue = progress.ProgressValue;
+		ProgressPercentage = progress.Percentage;
 		Is_A_Same_As_B = A == B;
 	}
 }
