@@ -327,7 +327,7 @@ namespace WelbeVel.Modules.Database.Views
 
             foreach (Item item in _currentList)
             {
-                GameObject instance = (GameObject)UnityEngine.Object.Instantiate(_itemPrefab);
+                GameObject instance = UnityEngine.Object.Instantiate(_itemPrefab);
                 IItemBehaviour behaviour = instance.GetComponent<IItemBehaviour>();
 
                 if (behaviour != null)
