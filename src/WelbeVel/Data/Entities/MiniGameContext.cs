@@ -61,9 +61,9 @@ namespace WelbeVel.Data.Entities
                 throw new NullReferenceException("miniGames");
             }
 
-            var option = objectToDelete as MiniGame;
+            var miniGame = objectToDelete as MiniGame;
 
-            if (option == null)
+            if (miniGame == null)
             {
                 throw new NullReferenceException("miniGame");
             }
@@ -71,7 +71,7 @@ namespace WelbeVel.Data.Entities
             // MiniGame has no Equals override, so this removes the first entry that is the same
             // object; an equal-looking copy or an absent entry leaves the list unchanged without
             // error.
-            _miniGames.Remove(option);
+            _miniGames.Remove(miniGame);
         }
 
         public override void DeleteAll()
