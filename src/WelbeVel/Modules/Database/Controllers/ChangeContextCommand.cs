@@ -84,14 +84,14 @@ namespace WelbeVel.Modules.Database.Controllers {
 		}
 
 		private List<TEntity> ConvertToList<TEntity>(TEntity[] array) where TEntity : class {
-			List<TEntity> entity = new List<TEntity>();
+			List<TEntity> entities = new List<TEntity>();
 			if (array == null) {
 				throw new ArgumentNullException("array");
 			}
-			foreach (TEntity p in array) {
-				entity.Add(p);
+			foreach (TEntity entity in array) {
+				entities.Add(entity);
 			}
-			return entity;
+			return entities;
 		}
 	}
 }

@@ -281,12 +281,12 @@ namespace WelbeVel.Modules.Database.Views
                 throw new NullReferenceException("spritePackerAtlasRepository");
             }
 
-            IAtlasInfo spInstance = _spritePackerAtlasRepository.Get(atlasName);
-            if (spInstance == null)
+            IAtlasInfo atlasInfo = _spritePackerAtlasRepository.Get(atlasName);
+            if (atlasInfo == null)
             {
                 throw new NullReferenceException("Could not find the atlasInfo with the name : " + atlasName);
             }
-            return spInstance;
+            return atlasInfo;
         }
 
         private ISpriteInfo GetImage(IAtlasInfo atlasInfo, string spriteName)
@@ -462,8 +462,8 @@ namespace WelbeVel.Modules.Database.Views
             {
                 return;
             }
-            Transform[] parents = _listParent.GetComponentsInChildren<Transform>();
-            foreach (Transform t in parents)
+            Transform[] children = _listParent.GetComponentsInChildren<Transform>();
+            foreach (Transform t in children)
             {
                 if (t != _listParent)
                 {

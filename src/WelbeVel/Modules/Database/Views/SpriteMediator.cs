@@ -73,11 +73,11 @@ namespace WelbeVel.Modules.Database.Views{
 
 
 
-			IAtlasInfo spInstance = _spritePackerAtlasRepository.Get (atlasName);
-			if (spInstance == null) {
+			IAtlasInfo atlasInfo = _spritePackerAtlasRepository.Get (atlasName);
+			if (atlasInfo == null) {
 				throw new System.NullReferenceException ("atlasInfo");
 			}
-			return spInstance;
+			return atlasInfo;
 		}
 
 		private ISpriteInfo GetImage(IAtlasInfo atlasInfo, string spriteName){
