@@ -27,13 +27,13 @@ namespace WelbeVel.Modules.Objectives.Config
         {
             if (_state != null)
             {
-                _state.OnCompleted += new System.Action<IState>(onCompleted);
-                _state.OnReset += new System.Action(onReset);
+                _state.OnCompleted += onCompleted;
+                _state.OnReset += onReset;
             }
 
             if (_miniGame != null)
             {
-                _miniGame.OnSwitchState += new System.Action(onSwitchState);
+                _miniGame.OnSwitchState += onSwitchState;
             }
         }
 
@@ -41,13 +41,13 @@ namespace WelbeVel.Modules.Objectives.Config
         {
             if (_state != null)
             {
-                _state.OnCompleted -= new System.Action<IState>(onCompleted);
-                _state.OnReset -= new System.Action(onReset);
+                _state.OnCompleted -= onCompleted;
+                _state.OnReset -= onReset;
             }
 
             if (_miniGame != null)
             {
-                _miniGame.OnSwitchState -= new System.Action(onSwitchState);
+                _miniGame.OnSwitchState -= onSwitchState;
             }
         }
 

@@ -17,12 +17,12 @@ namespace WelbeVel.Modules.Objectives.Views
 
         public override void OnRegister()
         {
-            _completable.OnCompleted += new System.Action(onCompleted);
+            _completable.OnCompleted += onCompleted;
         }
 
         public override void OnRemove()
         {
-            _completable.OnCompleted -= new System.Action(onCompleted);
+            _completable.OnCompleted -= onCompleted;
         }
 
         private void SetAction(IAction action)

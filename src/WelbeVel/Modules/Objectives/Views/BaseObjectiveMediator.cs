@@ -25,7 +25,7 @@ namespace WelbeVel.Modules.Objectives.Views
 
         public override void OnRegister()
         {
-            ResetStateSignal.AddListener(new System.Action<bool>(onReset));
+            ResetStateSignal.AddListener(onReset);
 
             // At registration, not in Start: an objective of a state that is hidden before its first frame does not start.
             _view.SetTrigger(GetComponentInChildren<ITrigger>());
@@ -37,7 +37,7 @@ namespace WelbeVel.Modules.Objectives.Views
 
         public override void OnRemove()
         {
-            ResetStateSignal.RemoveListener(new System.Action<bool>(onReset));
+            ResetStateSignal.RemoveListener(onReset);
             _view.CleanUp();
         }
 

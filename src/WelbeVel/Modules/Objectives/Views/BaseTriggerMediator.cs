@@ -17,12 +17,12 @@ namespace WelbeVel.Modules.Objectives.Views
 
         public override void OnRegister()
         {
-            _trigger.OnTrigger += new System.Action<TriggerState>(onTrigger);
+            _trigger.OnTrigger += onTrigger;
         }
 
         public override void OnRemove()
         {
-            _trigger.OnTrigger -= new System.Action<TriggerState>(onTrigger);
+            _trigger.OnTrigger -= onTrigger;
         }
 
         private void SetTrigger(ITrigger trigger)
