@@ -115,8 +115,7 @@ namespace WelbeVel.Modules.MiniGames.Views
     #region STATE METHODS
     internal StateData SetStateData(StateData state, bool isCompleted)
     {
-      StateData data = new StateData(state.State, state.ID, isCompleted);
-      return data;
+      return new StateData(state.State, state.ID, isCompleted);
     }
 
     internal void AddState(StateData state)
