@@ -49,7 +49,7 @@ namespace WelbeVel.Modules.Notifications.Views {
 
             int index = 0;
 
-            if (parameters != null && parameters != null && parameters.Length > 0) {
+            if (parameters != null && parameters.Length > 0) {
                 index = (int) parameters[0]; 
             }
 
