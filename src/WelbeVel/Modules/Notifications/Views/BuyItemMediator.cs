@@ -57,15 +57,15 @@ namespace WelbeVel.Modules.Notifications.Views {
             SetQuestionLabel(question);
 
             //Manage Button Labels 
-            if (yesButton != "NotSet") { 
+            if (yesButton != NotificationConfiguration.NOTSETVALUE) { 
                 SetYesButtonLabel(yesButton);
             } 
 
-            if (noButton != "NotSet") {
+            if (noButton != NotificationConfiguration.NOTSETVALUE) {
                 SetNoButtonLabel(noButton);
             }
 
-            if (closeButton != "NotSet") {
+            if (closeButton != NotificationConfiguration.NOTSETVALUE) {
                 SetCloseButtonLabel(closeButton);
             }
 
