@@ -559,7 +559,7 @@ namespace WelbeVel.Tests
             Assert.True(new Version(2, 0) > new Version(1, 9, 9, 9));
             Assert.True(four == new Version(1, 2, 0, 0) && four != three && four != null);
             Assert.Equal(1, four.CompareTo(null));
-            Assert.Throws<ArgumentException>(() => four.CompareTo((object)"1.2"));
+            Assert.Throws<ArgumentException>(() => four.CompareTo("1.2"));
             Assert.Throws<ArgumentOutOfRangeException>(() => new Version(1, -1));
             Assert.True(two.Equals(two.Clone()) && two.CompareTo(two.Clone()) == 0 && two.Clone().ToString() == "1.2");
 

@@ -78,7 +78,7 @@ namespace WelbeVel.Modules.Database.Views
         {
             if (_sceneItems == null)
             {
-                throw new NullReferenceException($"{nameof(_items)}");
+                throw new NullReferenceException(nameof(_items));
             }
 
             _itemBehaviours = new List<IItemBehaviour>();
@@ -97,7 +97,7 @@ namespace WelbeVel.Modules.Database.Views
         {
             if (itemBehaviour == null)
             {
-                throw new ArgumentNullException($"{nameof(itemBehaviour)}");
+                throw new ArgumentNullException(nameof(itemBehaviour));
             }
             var name = itemBehaviour.GetItemName();
             var item = GetItemByImageID(name);
@@ -128,7 +128,7 @@ namespace WelbeVel.Modules.Database.Views
         {
             if (_items == null)
             {
-                throw new NullReferenceException($"{nameof(_items)}");
+                throw new NullReferenceException(nameof(_items));
             }
             
             Item itemToReturn = null;

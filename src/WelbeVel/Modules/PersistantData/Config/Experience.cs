@@ -14,8 +14,8 @@ namespace WelbeVel.Modules.PersistantData.Config
         private string _name = string.Empty;
         private int _lastLevel;
         private int _exp;
-        private int nextLevelXP;
-        private int lastLevelXP;
+        private int _nextLevelXP;
+        private int _lastLevelXP;
 
         public string Name
         {
@@ -47,10 +47,10 @@ namespace WelbeVel.Modules.PersistantData.Config
                     if (_exp <= levelRequirements[i])
                     {
                         //setting next level
-                        nextLevelXP = levelRequirements[i];
+                        _nextLevelXP = levelRequirements[i];
 
                         //setting last level xp requirment
-                        lastLevelXP = i > 0 ? levelRequirements[i - 1] : 0;
+                        _lastLevelXP = i > 0 ? levelRequirements[i - 1] : 0;
 
                         return i;
                     }
@@ -120,13 +120,13 @@ namespace WelbeVel.Modules.PersistantData.Config
 
         public int GetXPForLastLevel()
         {
-            return Level == MaxLevel ? levelRequirements[MaxLevel - 1] : lastLevelXP;
+            return Level == MaxLevel ? levelRequirements[MaxLevel - 1] : _lastLevelXP;
         }
 
         public int GetXPForNextLevel()
         {
             //past the last level: the max amount of xp, to avoid strange edge bugs
-            return Level == MaxLevel ? 100000 : nextLevelXP;
+            return Level == MaxLevel ? 100000 : _nextLevelXP;
         }
 
         public void ResetExperience()

@@ -48,7 +48,7 @@ namespace WelbeVel.Modules.PersistantData.Views
             _currencyAmountKey = BuildKey("_Amount");
             _unlimitedModeKey = BuildKey("_UnlimitedMode");
 
-            _currency.OnCurrencyChanged += new System.Action<int>(onCurrencyChanged);
+            _currency.OnCurrencyChanged += onCurrencyChanged;
 
             Load();
             _currency.SetCurrentAmount(_currentAmount);
@@ -60,7 +60,7 @@ namespace WelbeVel.Modules.PersistantData.Views
 
         internal virtual void CleanUp()
         {
-            _currency.OnCurrencyChanged -= new System.Action<int>(onCurrencyChanged);
+            _currency.OnCurrencyChanged -= onCurrencyChanged;
         }
 
         #endregion

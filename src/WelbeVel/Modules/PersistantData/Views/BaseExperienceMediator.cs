@@ -30,16 +30,16 @@ namespace WelbeVel.Modules.PersistantData.Views
         {
             _view.SetSaveLoad(_saveLoad);
             _view.SetExperience(_experience);
-            _view.OnLevelUp += new System.Action(onLevelUp);
-            _view.OnXpChanged += new System.Action<int>(onXPChanged);
+            _view.OnLevelUp += onLevelUp;
+            _view.OnXpChanged += onXPChanged;
             _view.Init();
         }
 
         public override void OnRemove()
         {
             _view.CleanUp();
-            _view.OnLevelUp -= new System.Action(onLevelUp);
-            _view.OnXpChanged -= new System.Action<int>(onXPChanged);
+            _view.OnLevelUp -= onLevelUp;
+            _view.OnXpChanged -= onXPChanged;
         }
 
         private void SetView(BaseExperienceView view)

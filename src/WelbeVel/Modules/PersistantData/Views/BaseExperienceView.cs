@@ -39,8 +39,8 @@ namespace WelbeVel.Modules.PersistantData.Views
         internal virtual void Init()
         {
             _experienceAmountKey = BuildKey("EXP");
-            _experience.OnLevelUp += new System.Action(onLevelUp);
-            _experience.OnXpChanged += new System.Action<int>(onXpChanged);
+            _experience.OnLevelUp += onLevelUp;
+            _experience.OnXpChanged += onXpChanged;
             Load();
             _experience.SetCurrentAmount(_currentExp);
         }
@@ -51,8 +51,8 @@ namespace WelbeVel.Modules.PersistantData.Views
 
         internal virtual void CleanUp()
         {
-            _experience.OnLevelUp -= new System.Action(onLevelUp);
-            _experience.OnXpChanged -= new System.Action<int>(onXpChanged);
+            _experience.OnLevelUp -= onLevelUp;
+            _experience.OnXpChanged -= onXpChanged;
         }
 
         #endregion

@@ -24,7 +24,7 @@ namespace WelbeVel.Modules.PersistantData.Views
 
         public override void OnRegister()
         {
-            _model.OnCurrencyChanged += new System.Action<int>(onCurrencyChanged);
+            _model.OnCurrencyChanged += onCurrencyChanged;
             _view.OnClickStoreButton += onClickStoreButton;
             _view.SetMinValue(_model.MinAmount);
             _view.SetMaxValue(_model.MaxAmount);
@@ -34,7 +34,7 @@ namespace WelbeVel.Modules.PersistantData.Views
 
         public override void OnRemove()
         {
-            _model.OnCurrencyChanged -= new System.Action<int>(onCurrencyChanged);
+            _model.OnCurrencyChanged -= onCurrencyChanged;
             _view.OnClickStoreButton -= onClickStoreButton;
             _view.CleanUp();
         }

@@ -175,7 +175,7 @@ public class ItemView : BaseView
     {
         if (_experience == null)
         {
-            throw new NullReferenceException($"{nameof(_experience)}");
+            throw new NullReferenceException(nameof(_experience));
         }
 
         if (_experience.Level < 0)
