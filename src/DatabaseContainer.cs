@@ -256,10 +256,6 @@ public class DatabaseContainer : ScriptableObject
 		this.SetPath(Application.dataPath + "/StreamingAssets/" + _fileNameWithExtention);
 
 		Database database = ReadDatabase(path);
-		// SetDataType above replaced _convertPath and already detached OnResult from that new
-		// lookup; this detaches it once more.
-		_convertPath.OnResult -= OnResult;
-
 		if (database != null)
 		{
 			RecievedDatabase(database);
